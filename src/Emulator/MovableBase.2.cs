@@ -1,0 +1,19 @@
+using SymeRo.AutoMAG.API.Objects;
+
+namespace SymeRo.AutoMAG.API.Emulator
+{
+  /// <summary>
+  /// Base for emulated movables; every member is virtual so emulators can add behaviour on get or
+  /// set.
+  /// </summary>
+  public abstract class MovableBase : IMovable
+  {
+    public virtual string Id { get; set; }
+    public virtual MovableState State { get; set; }
+    public virtual float Level { get; set; }
+    public virtual float Span { get; set; }
+    public virtual float Depth { get; set; }
+    public virtual float SignedDepth { get; set; }
+    public virtual TransportTask Task { get; set; }
+  }
+}

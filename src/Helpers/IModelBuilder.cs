@@ -1,0 +1,10 @@
+/*
+ * A disposable builder from IModelBuilderFactory; PerformBuild runs the build.
+ */
+namespace SymeRo.AutoMAG.API.Helpers {
+  using System;
+  
+  public interface IModelBuilder : IDisposable {
+    void PerformBuild();
+  }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using SymeRo.AutoMAG.API.Objects;
+using SymeRo.AutoMAG.API.Types.Event;
+
+namespace SymeRo.AutoMAG.API.Repositories
+{
+    public interface IAutoMAGPositionsRepository
+    {
+        IEnumerable<PosEvent> GetEvents();
+        /// <summary>
+        /// The name limits this to events made by the emulator.
+        /// </summary>
+        bool EmulatorCreateEvent(PosEvent ev);
+        bool DeleteEvent(Guid id);
+
+        /// <summary>
+        /// Removes the stored position events.
+        /// </summary>
+        void CleanUp();
+    }
+}

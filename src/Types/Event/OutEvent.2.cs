@@ -1,0 +1,14 @@
+using System;
+using SymeRo.AutoMAG.API.Enums;
+
+namespace SymeRo.AutoMAG.API.Types.Event
+{
+    public class OutEvent
+    {
+        /// <summary>
+        /// Data holds a payload read according to Type.
+        /// </summary>
+        public OutEventType Type;
+        public string Data;
+    }
+}

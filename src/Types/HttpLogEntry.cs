@@ -1,0 +1,16 @@
+/*
+ * Plain record of one HTTP exchange: URL, request and response text, and duration.
+ */
+namespace SymeRo.AutoMAG.API.Types
+{
+	public class HttpLogEntry
+	{
+		public virtual string Url { get; set; }
+
+		public virtual string Request { get; set; }
+
+		public virtual string Response { get; set; }
+
+		public virtual long Duration { get; set; }
+	}
+}

@@ -1,0 +1,37 @@
+/*
+ * Holds what sits at a rack position: the inherited location fields plus id, code, description,
+ * data, type and an availability flag. ToContainer passes the whole object to a Container
+ * constructor.
+ */
+using System.Runtime.Serialization;
+using SymeRo.AutoMAG.API;
+namespace SymeRo.AutoMAG.API.Types
+{
+	[DataContract]
+	[System.Diagnostics.DebuggerDisplay("B:{BlockId};L={Level};S={Span};P:{Position};C:{Id};A:{Available}")]
+	public class RackContent : RackPosition
+	{
+		[DataMember]
+		public virtual string Id { get; set; }
+
+		[DataMember]
+		public virtual string Code { get; set; }
+
+		[DataMember]
+		public virtual string Description { get; set; }
+
+		[DataMember]
+		public virtual string Data { get; set; }
+
+		[DataMember]
+		public virtual string Type { get; set; }
+
+		[DataMember]
+		public virtual bool Available { get; set; }
+
+		public Container ToContainer()
+		{
+			return new Container(this);
+		}
+	}
+}

@@ -1,0 +1,74 @@
+/*
+ * Describes one bin of a level, addressed by its Span, with a default depth and optional depths
+ * per container type. Lvl looks bins up by Span, and Block reads Span and DefaultDepth to measure
+ * its extent.
+ */
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+using SymeRo.AutoMAG.API.Attributes;
+
+
+namespace SymeRo.AutoMAG.API.Types.Structure
+{
+    [Serializable]
+    [DataContract]
+    [XmlType(Namespace = "https://schema.vendor.example/TPAMSettings.xsd")]
+    [XmlRoot(ElementName = "Bin", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
+    [DebuggerDisplay("Span: {Span} ({Alias});")]
+    public class Bin
+    {
+        [DataMember]
+        [XmlAttribute]
+        public virtual int Span { get; set; }
+
+        /// <summary>
+        /// Written as the XML attribute "Depth", while Depths holds the list of depths per type.
+        /// </summary>
+        [DataMember]
+        [XmlAttribute(AttributeName = "Depth")]
+        public int DefaultDepth { get; set; }
+
+        [DataMember]
+        [XmlArray(ElementName = "Depths")]
+        [XmlArrayItem(ElementName = "Depth")]
+        public BinDepth[] Depths { get; set; }
+
+        [DataMember]
+        [XmlAttribute]
+        public virtual string Alias { get; set; }
+        /// <summary>
+        /// Computed, so no serializer writes it. Depths 600 and 800 with DefaultDepth 1200 give
+        /// 1200, and null Depths gives DefaultDepth. A non-null but empty Depths makes Max throw.
+        /// </summary>
+        [JsonIgnore]
+        [XmlIgnore]
+        [IgnoreDataMember]
+        public virtual int MaxDepth => Math.Max(Depths?.Max(x => x.Depth) ?? 0, DefaultDepth);
+        [DataMember]
+        [XmlAttribute]
+        public virtual string Color { get; set; }
+
+        /// <summary>
+        /// Enabled, Height and Weight start at these values, which stay when the XML leaves the
+        /// attribute out.
+        /// </summary>
+        [DataMember]
+        [XmlAttribute]
+        public bool Enabled { get; set; } = true;
+
+        [DataMember]
+        [XmlAttribute]
+        public virtual int Height { get; set; } = 2000;
+
+        [DataMember]
+        [XmlAttribute]
+        public virtual int Weight { get; set; } = 1000;
+
+        [DataMember]
+        [XmlAttribute]
+        public virtual string Data { get; set; }
+    }
+}

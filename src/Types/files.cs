@@ -1,0 +1,1254 @@
+/*
+ * Models a rack snapshot as blocks of numbered levels, levels of bins found by span, and bins of
+ * containers at numbered positions, and each level of this tree clones its children one by one.
+ * Most logic sits in the bin. Its working depth comes from the type of its first container. Adds
+ * at either end pick the next position from the occupied ones, lift any blocker entries that pad
+ * the bin to that depth, then pad the same side again. Removals discard blockers met on the way,
+ * empty a bin left holding only blockers and recompute the depth, while the other classes are
+ * plain serialisable records for reorganisation requests, predicted states over time, paged trace
+ * queries and transport task rows.
+ */
+using SymeRo.AutoMAG.API.Types;
+using SymeRo.AutoMAG.API.Types.Structure;
+using SymeRo.AutoMAG.API.Types.Transport;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using SymeRo.AutoMAG.API.Attributes;
+using System.Runtime.Serialization;
+using System.Diagnostics;
+using SymeRo.AutoMAG.API.Enums;
+
+namespace SymeRo.AutoMAG.API.Types
+{
+    /// <summary>
+    /// Contains information about the layout of a block of bins on a VSR at some point in time.
+    /// </summary>
+    [DataContract, DebuggerDisplay("Block: {Id};")]
+    public class BlockState : ICloneable<BlockState>
+    {
+        /// <summary>
+        /// Strongly typed clone.
+        /// </summary>
+        /// <returns></returns>
+        public BlockState CloneTyped() => (this as ICloneable).Clone() as BlockState;
+
+        #region ICloneable implementations
+        /// <summary>
+        /// Copies the Id and clones each level, so changing the levels of the copy leaves this
+        /// block untouched; Levels must not be null here, because Select is called on it directly.
+        /// </summary>
+        object ICloneable.Clone() => new BlockState()
+        {
+            Id = this.Id,
+            Levels = this.Levels.Select(x => x.CloneTyped()).ToArray()
+        };
+        #endregion ICloneable implementations
+
+        /// <summary>
+        /// Id of the block: ["A"|"P"].
+        /// </summary>
+        [JsonMember(Name = "i"), DataMember]
+        public string Id { get; set; }
+
+        /// <summary>
+        /// Levels stocked to bins.
+        /// </summary>
+        [JsonMember(Name = "l"), DataMember]
+        public LevelState[] Levels { get; set; }
+
+        /// <summary>
+        /// Retrieves the state of a level of the block.
+        /// </summary>
+        /// <param name="l">Level.</param>
+        /// <param name="tex">Throw exception on not found.</param>
+        /// <returns>State of the level; null if the level does not exist in the block.</returns>
+        /// <exception cref="AutoMAGException">Thrown for non-existing levels.</exception>
+        [JsonIgnore]
+        public LevelState this[int l, bool tex = true]
+        {
+            get
+            {
+                // Lookup uses the Level number stored in each entry, not the array index, and the
+                // first match wins if numbers repeat.
+                var ls = Levels.FirstOrDefault(x => x.Level == l);
+                // With tex false a missing level yields null instead of an exception, so callers
+                // passing false must check the result.
+                if (ls == null && tex) throw new AutoMAGException("Level {0} does not exist in block {1}", l, Id);
+                // Stamps this block's Id on the found level so that the level's bin indexer can
+                // name the block in its own error message.
+                if (ls != null) ls.BlockId = this.Id;
+                return ls;
+            }
+        }
+
+        /// <summary>
+        /// Check if block is mixed.
+        /// </summary>
+        /// <returns></returns>
+        internal bool IsMixed() => ((IEnumerable<LevelState>)this.Levels).Any(x => x.IsMixed());
+    }
+
+    /// <summary>
+    /// Contains information about a level of bins on a VSR at some point in time.
+    /// </summary>
+    [DataContract, DebuggerDisplay("Level: {Level};")]
+    public class LevelState : ICloneable<LevelState>
+    {
+        /// <summary>
+        /// Strongly typed clone.
+        /// </summary>
+        /// <returns></returns>
+        public LevelState CloneTyped() => (this as ICloneable).Clone() as LevelState;
+
+        #region ICloneable implementations
+        /// <summary>
+        /// Clones each bin and carries BlockId across, so a cloned level keeps the block Id it was
+        /// last stamped with.
+        /// </summary>
+        object ICloneable.Clone() => new LevelState()
+        {
+            Level = this.Level,
+            Bins = this.Bins.Select(x => x.CloneTyped()).ToArray(),
+            BlockId = this.BlockId
+        };
+        #endregion ICloneable implementations
+
+        /// <summary>
+        /// Indicates the level of the bins: [1: top level,...,4: bottom level].
+        /// </summary>
+        [JsonMember(Name = "l"), DataMember]
+        public int Level { get; set; }
+
+        /// <summary>
+        /// Contains state of each bin of a level.
+        /// </summary>
+        [JsonMember(Name = "b"), DataMember]
+        public BinState[] Bins { get; set; }
+
+        /// <summary>
+        /// ID of the containing block. This is set to make life easier.
+        /// </summary>
+        [JsonIgnore]
+        internal string BlockId { get; set; }
+
+        /// <summary>
+        /// Retrieves the bin state of a bin at a defined level.
+        /// </summary>
+        /// <param name="b">Bin.</param>
+        /// <param name="tex">Throw exception on not found.</param>
+        /// <returns>Bin state of the bin at the level; null if the bin does not exist on the level.</returns>
+        /// <exception cref="AutoMAGException">Thrown for non-existing bins/levels.</exception>
+        [JsonIgnore]
+        public BinState this[int b, bool tex = true]
+        {
+            get
+            {
+                // Matches on each bin's Span value, so b is a span number as stored, not an index
+                // into Bins.
+                var ls = Bins.FirstOrDefault(bs => bs.Span == b);
+                // The block part of this message is filled in only when BlockId was stamped by the
+                // block indexer or copied by a clone.
+                if (ls == null && tex) throw new AutoMAGException("Bin {0} does not exist on level {1} of block {2}", b, Level, BlockId);
+                return ls;
+            }
+        }
+
+        /// <summary>
+        /// Checks if the level has mixed containers.
+        /// </summary>
+        /// <returns></returns>
+        public bool IsMixed() => ((IEnumerable<BinState>)this.Bins).Any(x => x.IsMixed());
+    }
+
+    /// <summary>
+    /// Contains information about a bin on a VSR at some point in time.
+    /// </summary>
+    [DataContract, DebuggerDisplay("Span: {Span}; Depth: {CurrentDepth};")]
+    public class BinState : ICloneable<BinState>
+    {
+        /// <summary>
+        /// Strongly typed clone.
+        /// </summary>
+        /// <returns></returns>
+        public BinState CloneTyped() => (this as ICloneable).Clone() as BinState;
+
+        #region ICloneable implementations
+        /// <summary>
+        /// A null Containers or Depths stays null in the copy rather than becoming empty;
+        /// containers are cloned one by one, so positions can be changed on the clone without
+        /// touching this bin.
+        /// </summary>
+        object ICloneable.Clone() => new BinState()
+        {
+            Span = this.Span,
+            CurrentDepth = this.CurrentDepth,
+            Containers = Containers?.Select(x => x.CloneTyped()).ToList(),
+            DefaultDepth = this.DefaultDepth,
+            Depths = this.Depths?.Select(x => x.CloneTyped()).ToArray()
+        };
+        #endregion ICloneable implementations
+
+        /// <summary>
+        /// Span of the bin.
+        /// </summary>
+        [JsonMember(Name = "s"), DataMember]
+        public int Span { get; set; }
+
+        /// <summary>
+        /// Current set depth value.
+        /// </summary>
+        [JsonMember(Name = "cd"), DataMember]
+        public int CurrentDepth { get; set; }
+
+        /// <summary>
+        /// Depth of the bin.
+        /// </summary>
+        [JsonMember(Name = "dd"), DataMember]
+        public int DefaultDepth { get; set; }
+
+        /// <summary>
+        /// Containers at bin.
+        /// </summary>
+        [JsonMember(Name = "c"), DataMember]
+        public List<Container> Containers { get; set; }
+
+        /// <summary>
+        /// Differing bin depth by container.
+        /// </summary>
+        [JsonMember(Name = "bds"), DataMember]
+        public BinDepth[] Depths { get; set; }
+
+        public BinState()
+        {
+            // Starts with an empty list so a new bin can take containers at once; the null checks
+            // in other members cover a list that is later set to null.
+            this.Containers = new List<Container>();
+        }
+
+        /// <summary>
+        /// Maximum depth for the bin.
+        /// </summary>
+        [JsonIgnore]
+        public virtual int MaxDepth => Math.Max(this.Depths?.Max(x => x.Depth) ?? 0, this.DefaultDepth);
+
+        /// <summary>
+        /// Container at a particular position.
+        /// </summary>
+        /// <param name="p"></param>
+        /// <returns></returns>
+        [JsonIgnore]
+        public Container this[int p] => this.Containers.SingleOrDefault(c => c.Position == p);
+
+        /// <summary>
+        /// Amount of free slots.
+        /// </summary>
+        [JsonIgnore]
+        public virtual int Free
+        {
+            get
+            {
+                // Reading Free changes state: it zeroes and recomputes CurrentDepth from the first
+                // container in list order, so an empty bin ends with CurrentDepth 0.
+                SetCurrentDepth();
+                // Blockers count as containers here. Example: a depth of 3 for the first
+                // container's type and two entries give Free 1, while an empty bin falls through
+                // and reports MaxDepth, such as 5 when DefaultDepth is 5 and no type depth is
+                // larger.
+                if (CurrentDepth > 0)
+                    return CurrentDepth - Containers.Count;
+                return MaxDepth;
+            }
+        }
+
+        /// <summary>
+        /// Checks if bin is empty.
+        /// </summary>
+        [JsonIgnore]
+        public virtual bool IsEmpty
+        {
+            get
+            {
+                // Blocker entries count as content, so a bin holding only blockers reads as not
+                // empty until a removal purges them.
+                return !(Containers?.Any() ?? false);
+            }
+        }
+
+        /// <summary>
+        /// Checks of bin is full.
+        /// </summary>
+        [JsonIgnore]
+        public virtual bool IsFull
+        {
+            get
+            {
+                // Unlike Free, this uses the stored CurrentDepth without recomputing it and falls
+                // back to MaxDepth when no depth is set. The count includes blockers, so a padded
+                // bin is full. Example: depth 4 with two containers and two blockers is full.
+                return (Containers?.Count() ?? 0) >= (CurrentDepth > 0 ? CurrentDepth : MaxDepth);
+            }
+        }
+
+        /// <summary>
+        /// Set the correct depth.
+        /// </summary>
+        private void SetCurrentDepth(Container container = null)
+        {
+            // Repairs a null list first, because every branch below counts or scans Containers.
+            if (this.Containers == null)
+                this.Containers = new List<Container>();
+
+            // With no incoming container the depth is rebuilt from scratch, using the first
+            // container in list order rather than the one at the lowest position.
+            if (container == null)
+            {
+                // Zeroing forces the lookup below to run; if the bin is empty the depth stays 0,
+                // which the other members read as no working depth.
+                CurrentDepth = 0;
+                container = this.Containers.FirstOrDefault();
+            }
+
+            // When a container is passed into an occupied bin that already has a depth, that depth
+            // is kept, so a new container's type never changes the depth of an occupied bin; only
+            // an empty bin or an unset depth takes the incoming container's depth.
+            if (CurrentDepth == 0 || Containers.Count == 0)
+            {
+                if (container != null)
+                {
+                    if (Depths != null)
+                    {
+                        // The first Depths entry whose ContainerType equals the container's Type
+                        // wins, and a type with no entry, or a bin with no Depths, gets
+                        // DefaultDepth. Example: Depths {X: 3} with DefaultDepth 5 gives 3 for
+                        // type X and 5 for type Y.
+                        var cd = Depths.FirstOrDefault(x => x.ContainerType == container.Type);
+                        if (cd != null)
+                            CurrentDepth = cd.Depth;
+                        else
+                            CurrentDepth = DefaultDepth;
+                    }
+                    else
+                        CurrentDepth = DefaultDepth;
+
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// First container by position.
+        /// </summary>
+        /// <param name="blocked">Include blocking containers.</param>
+        /// <returns></returns>
+        public Container FirstContainer(bool blocked = false)
+        {
+            // Repairs a null list so that callers get null for an empty bin instead of an
+            // exception.
+            if (this.Containers == null)
+                this.Containers = new List<Container>();
+
+            if (!this.Containers.Any())
+                return null;
+
+            // The lowest position counts as first; null entries are skipped, and blockers are
+            // skipped unless blocked is true, so with blocked false a bin holding only blockers
+            // yields null.
+            foreach (var c in this.Containers.OrderBy(x=> x.Position))
+            {
+                if (c == null)
+                    continue;
+
+                if (blocked || c.Id != Container.BLOCKER)
+                    return c;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Last container by position.
+        /// </summary>
+        /// <param name="blocked">Include blocking containers.</param>
+        /// <returns></returns>
+        public Container LastContainer(bool blocked = false)
+        {
+            if (this.Containers == null)
+                this.Containers = new List<Container>();
+
+            if (!this.Containers.Any())
+                return null;
+
+            // Mirror of FirstContainer: the highest position counts as last, with the same rules
+            // for skipping null entries and blockers.
+            foreach (var c in this.Containers.OrderByDescending(x => x.Position))
+            {
+                if (c == null)
+                    continue;
+
+                if (blocked || c.Id != Container.BLOCKER)
+                    return c;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Add a container to specified position in the bin.
+        /// </summary>
+        /// <param name="container"></param>
+        /// <param name="position"></param>
+        /// <exception cref="AutoMAGException">Thrown if the bin does not have the capacity, and allowOverflow has not been set.</exception>
+        /// <param name="allowOverflow"></param>
+        /// <returns></returns>
+        public bool Add(Container container, int position, bool allowOverflow = false)
+        {
+            // Takes its depth from this container only if the bin has no depth yet, so the limit
+            // checked next is the bin's established depth.
+            SetCurrentDepth(container);
+            // Blocker entries count toward the limit, so a padded bin rejects Add even though it
+            // has no real container in those slots; allowOverflow skips this count check but never
+            // the occupied-position check below.
+            if (Containers.Count >= CurrentDepth && !allowOverflow)
+                throw new AutoMAGException($"Bin is full at span {Span}.");
+            // A taken position is always an error, even if a blocker holds it. The position is not
+            // checked against the depth, so values outside 1..CurrentDepth are accepted, and
+            // SingleOrDefault throws if two entries already share the position.
+            if (this[position] != null)
+                throw new AutoMAGException($"There is something in stock at position {position} in span {Span}.");
+
+            // The caller's container object is stored, not a copy, and its Position is
+            // overwritten.
+            container.Position = position;
+            this.Containers.Add(container);
+            return true;
+        }
+
+        /// <summary>
+        /// Add to the first position.
+        /// </summary>
+        /// <param name="container"></param>
+        /// <param name="allowOverflow"></param>
+        /// <returns></returns>
+        public bool AddFirst(Container container, bool allowOverflow = false)
+        {
+            // leftOK turns false only when the bin is still full after any blockers are lifted;
+            // unblocked records the side the blockers were on, so the same side is padded again
+            // after the add.
+            var leftOK = true;
+            var unblocked = 0;
+            // The depth comes from the new container only for an empty or depth-less bin. If the
+            // bin is then full, any blockers are lifted and the real containers repacked, freeing
+            // the slots the blockers held, before the count is checked again; a bin that stays
+            // full throws unless allowOverflow.
+            SetCurrentDepth(container);
+            //check conditions
+            if (Containers.Count >= CurrentDepth)
+            {
+                //check blocks
+                if (IsBlocked())
+                    unblocked = UnblockChannel();
+                //check remains
+                if (Containers.Count >= CurrentDepth)
+                {
+                    //throw?
+                    if (!allowOverflow)
+                        throw new AutoMAGException("Bin is full.");
+                    //is overflow
+                    leftOK = false;
+                }
+            }
+
+            //calculate code location
+            var p = Containers.Any(x => !string.IsNullOrEmpty(x.Id)) ? (Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Min(x => x.Position)) - 1 : CurrentDepth;
+            // The first end fills from CurrentDepth downward: the new position is one below the
+            // lowest position among entries with a non-empty Id, blockers included, or
+            // CurrentDepth for a bin with none. Example: depth 4 with containers at 3 and 4 gives
+            // 2, and once 1 is taken the result is 0, which throws unless allowOverflow, in which
+            // case zero or negative positions are stored.
+            if(p <= 0 && !allowOverflow)
+                throw new AutoMAGException("Bin overflow.");
+
+            //set position
+            container.Position = p;
+            // Padding the recorded side again repacks every container, the new one included, so
+            // the position set above can shift before returning. Example: depth 4, containers at 3
+            // and 4 after unblocking, new one at 2, then BlockChannelFirst moves them to 1, 2 and
+            // 3 with a blocker at 4.
+            this.Containers.Add(container);
+            
+            // re-block
+            if (unblocked == 1)
+                BlockChannelFirst();
+            else if (unblocked == 2)
+                BlockChannelLast();
+
+            //all set
+            return leftOK;
+        }
+
+        /// <summary>
+        /// Add to the last position.
+        /// </summary>
+        /// <param name="container"></param>
+        /// <param name="allowOverflow"></param>
+        /// <returns></returns>
+        public bool AddLast(Container container, bool allowOverflow = false)
+        {
+            var leftOK = true;
+            var unblocked = 0;
+            // Same depth and full-bin handling as AddFirst: blockers are lifted only when the
+            // count has reached the depth, and a bin that stays full throws unless allowOverflow.
+            SetCurrentDepth(container);
+            //check conditions
+            if (Containers.Count >= CurrentDepth)
+            {
+                //check blocks
+                if (IsBlocked())
+                    unblocked = UnblockChannel();
+                //check remains
+                if (Containers.Count >= CurrentDepth)
+                {
+                    //throw?
+                    if (!allowOverflow)
+                        throw new AutoMAGException("Bin is full.");
+                    //is overflow
+                    leftOK = false;
+                }
+            }
+
+            //calculate code location
+            var p = Containers.Any(x => !string.IsNullOrEmpty(x.Id)) ? (Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Max(x => x.Position)) + 1 : 1;
+            // The last end fills upward: one above the highest position among entries with a
+            // non-empty Id, blockers included, or 1 for a bin with none. Example: depth 4 with
+            // containers at 1 and 2 gives 3; a result above CurrentDepth throws, or with
+            // allowOverflow is stored and makes the method return false.
+            if(p > CurrentDepth)
+            {
+                if (!allowOverflow)
+                    throw new AutoMAGException("Bin overflow.");
+
+                leftOK = false;
+            }
+
+            //set position
+            container.Position = p;
+            // Padding again can move the new container. Example: depth 4 padded on the low side
+            // has blockers at 1 and 2 and containers at 3 and 4; unblocking moves the containers
+            // to 1 and 2, the new one goes to 3, and BlockChannelLast then moves them to 2, 3 and
+            // 4 with a blocker at 1.
+            this.Containers.Add(container);
+
+            // re-block
+            if (unblocked == 1)
+                BlockChannelFirst();
+            else if (unblocked == 2)
+                BlockChannelLast();
+
+            //all set
+            return leftOK;
+        }
+
+
+        /// <summary>
+        /// Removes any existing blocker.
+        /// </summary>
+        /// <returns>0 for none, 1 for top, 2 for bottom</returns>
+        internal int UnblockChannel()
+        {
+            // An empty bin has nothing to lift, and 0 tells the add methods to skip padding again.
+            if (Containers.Count == 0)
+                return 0;
+            // A blocker at the highest position is the layout BlockChannelFirst leaves, so it is
+            // undone with UnblockChannelFirst and reported as 1; only the two extreme entries are
+            // inspected.
+            if (Containers.OrderByDescending(x => x.Position).FirstOrDefault()?.Id == Container.BLOCKER)
+                return UnblockChannelFirst() ? 1 : 0;
+            // A blocker at the lowest position is the layout BlockChannelLast leaves and is
+            // reported as 2.
+            if (Containers.OrderBy(x => x.Position).FirstOrDefault()?.Id == Container.BLOCKER)
+                return UnblockChannelLast() ? 2 : 0;
+            return 0;
+        }
+
+        /// <summary>
+        /// Blocks the first channel.
+        /// </summary>
+        /// <returns></returns>
+        public bool BlockChannelFirst()
+        {
+            //assumptions
+            if(CurrentDepth == Containers.Count || Containers.Count == 0)
+                return false;
+
+            //reset positions
+            var p = 1;
+            // An empty or exactly full bin is left alone and false returned. Otherwise the
+            // containers are renumbered 1..n in position order, closing any gaps, so all the free
+            // slots end up at the high end.
+            foreach (var c in Containers.OrderBy(x => x.Position).ToList())
+                    c.Position = p++;
+
+            //fill in
+            bool was = false;
+            // Blocker entries take positions n+1 upward until the count reaches CurrentDepth.
+            // Example: depth 5 with containers at 4 and 5 leaves the containers at 1 and 2 and
+            // blockers at 3, 4 and 5.
+            while (CurrentDepth != Containers.Count)
+            {
+                Containers.Add(new Container()
+                {
+                    Position = p++,
+                    Id = Container.BLOCKER
+                });
+                was = true;
+            }
+            // True only when at least one blocker was added.
+            return was;
+        }
+
+        /// <summary>
+        /// Unblocks the first channel.
+        /// </summary>
+        /// <returns></returns>
+        internal bool UnblockChannelFirst()
+        {
+            //assumptions
+            if (Containers.Count == 0)
+                return false;
+
+            //reset positions
+            if (Containers.RemoveAll(x => x.Id == Container.BLOCKER) == 0)
+                return false;
+
+            //refit
+            var p = CurrentDepth;
+            // Every blocker is removed first, returning false if there were none. The remaining
+            // containers are then packed against CurrentDepth in their current order, which undoes
+            // BlockChannelFirst. Example: depth 5 with containers at 1 and 2 moves them to 4 and
+            // 5.
+            foreach (var c in Containers.OrderByDescending(x => x.Position).ToList())
+                c.Position = p--;
+            return true;
+        }
+
+        /// <summary>
+        /// Blocks the last channel.
+        /// </summary>
+        /// <returns></returns>
+        public bool BlockChannelLast()
+        {
+            //assumptions
+            if (CurrentDepth == Containers.Count || Containers.Count == 0)
+                return false;
+
+            //reset positions
+            var p = CurrentDepth;
+            // Mirror of BlockChannelFirst: the containers are packed against CurrentDepth in their
+            // order, so all the free slots end up at the low end.
+            foreach (var c in Containers.OrderByDescending(x => x.Position).ToList())
+                    c.Position = p--;
+
+            //fill in
+            bool was = false;
+            // Blocker entries count down from just below the lowest container. Example: depth 5
+            // with containers at 1 and 2 moves them to 4 and 5 and puts blockers at 3, 2 and 1.
+            while (CurrentDepth != Containers.Count)
+            {
+                Containers.Add(new Container()
+                {
+                    Position = p--,
+                    Id = Container.BLOCKER
+                });
+                was = true;
+            }
+            return was;
+        }
+
+        /// <summary>
+        /// Unblocks the last channel.
+        /// </summary>
+        /// <returns></returns>
+        internal bool UnblockChannelLast()
+        {
+            //assumptions
+            if (Containers.Count == 0)
+                return false;
+
+            //reset positions
+            if (Containers.RemoveAll(x => x.Id == Container.BLOCKER) == 0)
+                return false;
+
+            //refit
+            var p = 1;
+            // After every blocker is removed the containers are renumbered from 1 in their order,
+            // which undoes BlockChannelLast. Example: containers at 4 and 5 move to 1 and 2.
+            foreach (var c in Containers.OrderBy(x => x.Position).ToList())
+                c.Position = p++;
+            return true;
+        }
+
+        /// <summary>
+        /// Removes a container from the given position.
+        /// </summary>
+        /// <param name="position"></param>
+        /// <returns></returns>
+        public bool Remove(int position)
+        {
+            // Looks up the exact position, blockers included, so a single blocker can be removed
+            // this way; SingleOrDefault throws if two entries share the position.
+            var c = this[position];
+            if (c == null)
+                return false;
+            Containers.Remove(c);
+            // If only blockers remain they are cleared, and the depth is then recomputed from the
+            // first remaining container, dropping to 0 for an empty bin.
+            PurgeIfBlocked();
+            SetCurrentDepth();
+            return true;
+        }
+
+        /// <summary>
+        /// Removes the first container.
+        /// </summary>
+        /// <returns></returns>
+        public bool RemoveFirst()
+        {
+            // Starts at the lowest position with blockers included, because a blocker there has to
+            // come off before the real container behind it.
+            var c = FirstContainer(true);
+            if (c == null)
+                return false;
+
+            // Each blocker met at the front is discarded; if nothing but blockers was left, all of
+            // them are removed and false is returned.
+            while (c.Id == Container.BLOCKER)
+            {
+                Containers.Remove(c);
+                c = FirstContainer(true);
+                if (c == null)
+                    return false;
+            }
+            // Only one real container is removed per call, followed by the same clean-up as
+            // Remove.
+            Containers.Remove(c);
+            PurgeIfBlocked();
+            SetCurrentDepth();
+            return true;
+        }
+
+        /// <summary>
+        /// Removes the last container.
+        /// </summary>
+        /// <returns></returns>
+        public bool RemoveLast()
+        {
+            // Mirror of RemoveFirst from the highest position: blockers at that end are discarded
+            // until a real container is found.
+            var c = LastContainer(true);
+            if (c == null)
+                return false;
+
+
+            while (c.Id == Container.BLOCKER)
+            {
+                Containers.Remove(c);
+                c = LastContainer(true);
+                if (c == null)
+                    return false;
+            }
+            Containers.Remove(c);
+            PurgeIfBlocked();
+            SetCurrentDepth();
+            return true;
+        }
+
+        /// <summary>
+        /// Removes container entries if bin is only blocked.
+        /// </summary>
+        private void PurgeIfBlocked()
+        {
+            if (Containers != null)
+            {
+                // A bin of only blockers holds nothing real, so it is emptied; on an empty list
+                // All returns true and Clear changes nothing.
+                if (Containers.All(x => x.Id == Container.BLOCKER))
+                    Containers.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Check if bin is mixed.
+        /// </summary>
+        /// <returns></returns>
+        public bool IsMixed()
+        {
+            // Mixing is judged by container Id, not by Type; a null or empty list is never mixed.
+            if (this.Containers == null || !this.Containers.Any())
+                return false;
+
+            // One distinct Id, as in several entries with the same Id or only blockers, is not
+            // mixed.
+            if (this.Containers.Select(x => x.Id).Distinct().Count() <= 1)
+                return false;
+
+            if (this.Containers.Select(x => x.Id).Distinct().Count() > 1)
+            {
+                if(this.Containers.Select(x => x.Id).Distinct().Count() == 2)
+                {
+                    // Two distinct Ids where one is the blocker mean one real Id plus padding,
+                    // which is not mixed. Example: {"A", "A", BLOCKER} gives false, while {"A",
+                    // "B"} and {"A", "B", BLOCKER} give true.
+                    if (Containers.Any(x => x.Id == Container.BLOCKER))
+                        return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Check if bin is blocked.
+        /// </summary>
+        /// <returns></returns>
+        public bool IsBlocked()
+        {
+            // A null or empty bin is never blocked.
+            if (this.Containers == null || !this.Containers.Any())
+                return false;
+
+            if (!this.Containers.Any(x => x.Id == Container.BLOCKER))
+            {
+                // Without blocker entries a bin still counts as blocked when it holds more
+                // containers than its depth, which is CurrentDepth or MaxDepth if none is set.
+                // Example: depth 3 with 4 containers, as an overflowing add can leave it, is
+                // blocked.
+                return Containers?.Count() > (CurrentDepth > 0 ? CurrentDepth : MaxDepth);
+            }
+
+            // Any blocker entry at all marks the bin as blocked.
+            return true;
+        }
+
+        /// <summary>
+        /// Checks if first position fits.
+        /// </summary>
+        /// <returns></returns>
+        internal bool CanStoreAtFirst(Container c) => CanStoreAt(c, 1);
+
+        /// <summary>
+        /// Checks if last position fits.
+        /// </summary>
+        /// <returns></returns>
+        internal bool CanStoreAtLast(Container c) => CanStoreAt(c, this.CurrentDepth);
+
+        /// <summary>
+        /// Checks if the position fits.
+        /// </summary>
+        /// <param name="c"></param>
+        /// <param name="p"></param>
+        /// <returns></returns>
+        private bool CanStoreAt(Container c, int p)
+        {
+            // With no working depth set, any container is accepted at any position.
+            if (CurrentDepth == 0)
+                return true;
+
+            // The slot must be empty or hold an entry with an empty Id; a real container or a
+            // blocker there refuses it.
+            if (this[p] == null || string.IsNullOrEmpty(this[p].Id))
+            {
+                // Type compatibility is checked against the first container in list order, and an
+                // empty bin or a null candidate always passes.
+                var fc = this.Containers.FirstOrDefault();
+                if (fc == null)
+                    return true;
+
+                if (c == null)
+                    return true;
+
+                // Ordinal string comparison of Type, so a null Type only matches another null.
+                return fc.Type == c.Type;
+            }
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Structure for containers in bins.
+    /// </summary>
+    [DataContract, DebuggerDisplay("Position: {Position}; Container: {Id}; Code: {Code};")]
+    public class Container : ICloneable<Container>
+    {
+        /// <summary>
+        /// ID used to mark a blocked bin position.
+        /// </summary>
+        public static readonly string BLOCKER = "$BLOCKER$";
+
+        /// <summary>
+        /// New container.
+        /// </summary>
+        /// <param name="rc"></param>
+        public Container(RackContent rc)
+        {
+            // Copies the rack content fields; an unset Position becomes -1.
+            Id = rc.Id;
+            Code = rc.Code;
+            Data = rc.Data;
+            Description = rc.Description;
+            Position = rc.Position ?? -1;
+            Type = rc.Type;
+        }
+
+        /// <summary>
+        /// New container..
+        /// </summary>
+        /// <param name="c"></param>
+        public Container(Types.Transport.Container c)
+        {
+            // Copies the transport container's fields one to one, including its Position.
+            Id = c.Id;
+            Code = c.Code;
+            Data = c.Data;
+            Description = c.Description;
+            Position = c.Position;
+            Type = c.Type;
+        }
+
+        /// <summary>
+        /// Implicit conversion.
+        /// </summary>
+        /// <param name="c"></param>
+        public static implicit operator Types.Transport.Container(Container c)
+            => c == null ? null : new Types.Transport.Container(c);
+
+        /// <summary>
+        /// Implicit conversion.
+        /// </summary>
+        /// <param name="c"></param>
+        public static implicit operator Container(Types.Transport.Container c)
+            => c == null ? null : new Container(c);
+
+        /// <summary>
+        /// Strongly typed clone.
+        /// </summary>
+        /// <returns></returns>
+        public Container CloneTyped() => (this as ICloneable).Clone() as Container;
+
+        #region ICloneable implementations
+        /// <summary>
+        /// Member-wise copy; every instance field is a string or an int, and strings are immutable,
+        /// so changing the copy never affects the original.
+        /// </summary>
+        object ICloneable.Clone() => this.MemberwiseClone();
+        #endregion ICloneable implementations
+
+        /// <summary>
+        /// Parameterless constructor, used by BinState for the blocker entries it creates.
+        /// </summary>
+        public Container()
+        {
+
+        }
+
+        /// <summary>
+        /// Unique identifier of the container
+        /// </summary>
+        [JsonMember(Name = "i")]
+        public string Id { get; set; }
+
+        /// <summary>
+        /// The position of the container in the rack.
+        /// </summary>
+        [JsonMember(Name = "p")]
+        public int Position { get; set; }
+
+        /// <summary>
+        /// The barcode containter content
+        /// </summary>
+        [JsonMember(Name = "b")]
+        public string Code { get; set; }
+
+        /// <summary>
+        /// The description of the container content
+        /// </summary>
+        [JsonMember(Name = "d")]
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Additinal data
+        /// </summary>
+        [JsonMember(Name = "v")]
+        public string Data { get; set; }
+
+        /// <summary>
+        /// The storage format container descriptor.
+        /// </summary>
+        [JsonMember(Name = "t")]
+        public string Type { get; set; }
+
+        /// <inheritdoc />
+        public override string ToString()
+        {
+            // Shows only Id and Code.
+            return string.Format("ID: {0}; Code: {1}", this.Id, this.Code);
+        }
+
+        /// <inheritdoc />
+        public override bool Equals(object obj)
+        {
+            if (ReferenceEquals(null, obj)) return false;
+            if (ReferenceEquals(this, obj)) return true;
+            // The runtime types must match exactly, so a derived instance never equals a base one.
+            if (obj.GetType() != this.GetType()) return false;
+
+            return Equals((Container)obj);
+        }
+
+        /// <inheritdoc />
+        protected virtual bool Equals(Container other)
+        {
+            // Position is not compared, so the same container at two different slots is equal;
+            // static string.Equals treats two null fields as equal.
+            return
+                string.Equals(Id, other.Id) &&
+                string.Equals(Code, other.Code) &&
+                string.Equals(Description, other.Description) &&
+                string.Equals(Data, other.Data) &&
+                string.Equals(Type, other.Type);
+        }
+
+        /// <inheritdoc />
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                // Each step multiplies by 397 and XORs in the next field, with null fields as 0;
+                // unchecked makes the product wrap on overflow instead of throwing.
+                var hashCode = (this.Id != null ? this.Id.GetHashCode() : 0);
+                // Position takes part in the hash here.
+                hashCode = (hashCode * 397) ^ this.Position;
+                hashCode = (hashCode * 397) ^ (this.Code != null ? this.Code.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this.Description != null ? this.Description.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this.Data != null ? this.Data.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this.Type != null ? this.Type.GetHashCode() : 0);
+                return hashCode;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reorganize block
+    /// </summary>
+    [DataContract]
+    public class ReorganizeBlock
+    {
+        /// <summary>
+        /// The container the request refers to, paired with the Address below.
+        /// </summary>
+        [DataMember]
+        public virtual Container Container { get; set; }
+
+        [DataMember]
+        public virtual Address Address { get; set; }
+
+        [DataMember]
+        public DateTime? Date { get; set; }
+
+        /// <summary>
+        /// Defaults to 1 for instances built with new; DataContractSerializer does not run
+        /// initialisers, so a deserialised instance gets 1 only when the data holds that value.
+        /// </summary>
+        [DataMember]
+        public int OtherLevels { get; set; } = 1;
+    }
+
+    /// <summary>
+    /// Pairs a time value with the rack content predicted for that time; members are virtual, so
+    /// derived types can override them.
+    /// </summary>
+    [DataContract, DebuggerDisplay("Time: {Time};")]
+    public class TimeMatrixData
+    {
+        [DataMember]
+        public virtual double Time { get; set; }
+
+        /// <summary>
+        /// No default is set, so this stays null until assigned or deserialised.
+        /// </summary>
+        [DataMember]
+        public virtual RackContent[] PredictedState { get; set; }
+    }
+
+    /// <summary>
+    /// Represents a trace log entry with full details.
+    /// </summary>
+    [DataContract]
+    public class TraceEntry
+    {
+        /// <summary>
+        /// Trace entry Id.
+        /// </summary>
+        [DataMember]
+        public virtual Guid Id { get; set; }
+
+        /// <summary>
+        /// Date the trace entry was created.
+        /// </summary>
+        [DataMember]
+        public DateTime? Date { get; set; }
+
+        /// <summary>
+        /// Object name of the service trace source.
+        /// </summary>
+        [DataMember]
+        public virtual string Object { get; set; }
+
+        /// <summary>
+        /// Trace message category.
+        /// </summary>
+        [DataMember]
+        public virtual string Category { get; set; }
+
+        /// <summary>
+        /// Trace message content.
+        /// </summary>
+        [DataMember]
+        public virtual string Message { get; set; }
+    }
+
+    /// <summary>
+    /// Represents a paginated result set of trace log entries from a query operation.
+    /// </summary>
+    [DataContract]
+    public class TraceQueryResult
+    {
+        /// <summary>
+        /// Trace entries of the result set.
+        /// </summary>
+        [DataMember]
+        public TraceEntry[] Items { get; set; } = Array.Empty<TraceEntry>();
+
+        /// <summary>
+        /// Current page number.
+        /// </summary>
+        [DataMember]
+        public int Page { get; set; }
+
+        /// <summary>
+        /// Page size limit for query.
+        /// </summary>
+        [DataMember]
+        public int PageSize { get; set; }
+
+        /// <summary>
+        /// Total amount of results of the query.
+        /// </summary>
+        [DataMember]
+        public int TotalCount { get; set; }
+
+        /// <summary>
+        /// Total number of pages of the resultset.
+        /// </summary>
+        [DataMember]
+        public int TotalPages { get; set; }
+    }
+
+    /// <summary>
+    /// Data Base Task
+    /// </summary>
+    [DataContract]
+    public class TransportTaskDescription
+    {
+        /// <summary>
+        /// The processing identifier of the transport task.
+        /// </summary>
+        [DataMember]
+        public virtual Guid Id { get; set; }
+
+        /// <summary>
+        /// Task Created Date Time UTC
+        /// </summary>
+        [DataMember]
+        public virtual DateTime Created { get; set; }
+
+        /// <summary>
+        /// Task start Date Time UTC
+        /// </summary>
+        [DataMember]
+        public virtual DateTime? StartDate { get; set; }
+
+        /// <summary>
+        /// Task end Date Time UTC 
+        /// </summary>
+        [DataMember]
+        public virtual DateTime? EndDate { get; set; }
+
+        /// <summary>
+        /// Task processing status
+        /// </summary>
+        [DataMember]
+        public virtual int IsActive { get; set; }
+
+        /// <summary>
+        /// The client reference identifier of the transport task.
+        /// </summary>
+        [DataMember]
+        public virtual long ExternalId { get; set; }
+
+        /// <summary>
+        /// The current processing state of the transport task.
+        /// </summary>
+        [DataMember]
+        public virtual TransportTaskState State { get; set; }
+
+        /// <summary>
+        /// The type of transport task.
+        /// </summary>
+        [DataMember]
+        public virtual TransportTaskType TaskType { get; set; }
+
+        /// <summary>
+        /// Procesing source side - Front | Back
+        /// </summary>
+        [DataMember]
+        public virtual BlockSide SourceSide { get; internal set; }
+
+        /// <summary>
+        /// Processing destionation side Front | Back
+        /// </summary>
+        [DataMember]
+        public virtual BlockSide DestinationSide { get; internal set; }
+
+        /// <summary>
+        /// Delivery container description
+        /// </summary>
+        [DataMember]
+        public virtual Container Container { get; set; }
+
+        /// <summary>
+        /// Source address definition
+        /// </summary>
+        [DataMember]
+        public virtual Address Source { get; set; }
+
+        /// <summary>
+        /// Destination address definition
+        /// </summary>
+        [DataMember]
+        public virtual Address Destination { get; set; }
+
+        /// <summary>
+        /// Confirmation Flag before task start
+        /// </summary>
+        [DataMember]
+        public virtual int Confirmed { get; set; }
+
+        /// <summary>
+        /// Validation flag after task processing
+        /// </summary>
+        [DataMember]
+        public virtual int Validated { get; set; }
+    }
+
+
+}
