@@ -19,6 +19,8 @@ using SymeRo.AutoMAG.API.Types.Event;
 using SymeRo.AutoMAG.API.Types.Structure;
 using SymeRo.AutoMAG.API.Types.Structure.VectorMap;
 using SymeRo.AutoMAG.API.Types.Transport;
+// Operations carry the wire container; reorganization keeps the state container its repository stores.
+using Container = SymeRo.AutoMAG.API.Types.Transport.Container;
 
 namespace SymeRo.AutoMAG.API
 {
@@ -440,7 +442,7 @@ namespace SymeRo.AutoMAG.API
         [return: Description("True if address was marked.")]
         bool RackAddReorganizeAddress(
             [Description("Rack address.")] Address address,
-            [Description("Optional container associated with the reorganization block.")] Container container = null,
+            [Description("Optional container associated with the reorganization block.")] Types.Container container = null,
             [Description("Number of related levels to include.")] int otherLevels = 1
         );
 
@@ -1056,6 +1058,18 @@ namespace SymeRo.AutoMAG.API
         bool TaskCancel(
             [Description("Id of task")] Guid id,
             [Description("Do all it takes to cancel task from WCS perespective. Use with caution!!!")] bool force = false
+        );
+
+        /// <summary>
+        /// Allows to alter container code in task object.
+        /// </summary>
+        /// <returns>Return <code>true</code> if task was altered.</returns>
+        [OperationContract]
+        [Description("Allows to alter container code in task object.")]
+        [return: Description("Return <code>true</code> if task was altered.")]
+        bool TaskUpdateContainerCode(
+            [Description("Id of task")] Guid id,
+            [Description("Container code assigned to task")] string code
         );
 
         /// <summary>

@@ -3,6 +3,9 @@ namespace SymeRo.AutoMAG.API.Enums {
   /// Estado do ciclo de vida de uma tentativa de movimentação.
   /// </summary>
   public enum MovementAttemptStatus {
+    /// <summary>Estado não reconhecido; bloqueia o planejamento como Active.</summary>
+    Unknown = -1,
+
     /// <summary>Registrada, com decisão de criação pendente ou sem tarefa física associada.</summary>
     Proposed = 0,
 

@@ -20,6 +20,10 @@ namespace SymeRo.AutoMAG.API.Repositories {
         string objectId = null,
         DateTime? dateFrom = null,
         DateTime? dateTo = null);
+    /// <summary>
+    /// A null category means the search is not limited to one category.
+    /// </summary>
+    IList<TraceEntry> GetAll(string @object, string category = null);
     TraceEntry GetLast(string objectId, string category = null);
     bool Trace(string objectId, string category, string message);
   }

@@ -1,56 +1,82 @@
+using SymeRo.AutoMAG.API.Types;
+using SymeRo.AutoMAG.API.Types.Structure;
+using SymeRo.AutoMAG.API.Types.Transport;
+using System;
+using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Serialization;
+using System.Threading.Tasks;
 using SymeRo.AutoMAG.API.Attributes;
+using System.Runtime.Serialization;
+using System.Diagnostics;
+using SymeRo.AutoMAG.API.Enums;
 
 namespace SymeRo.AutoMAG.API.Types
 {
-    [DataContract]
-    [System.Diagnostics.DebuggerDisplay("Block: {Id};")]
-    public class BlockState : Interfaces.ICloneable<BlockState>, System.ICloneable
+    /// <summary>
+    /// Contains information about the layout of a block of bins on a VSR at some point in time.
+    /// </summary>
+    [DataContract, DebuggerDisplay("Block: {Id};")]
+    public class BlockState : ICloneable<BlockState>
     {
-        [JsonMember(Name = "i")]
-        [DataMember]
+        /// <summary>
+        /// Strongly typed clone.
+        /// </summary>
+        /// <returns></returns>
+        public BlockState CloneTyped() => (this as ICloneable).Clone() as BlockState;
+
+        #region ICloneable implementations
+        /// <summary>
+        /// Copies the Id and clones each level, so changing the levels of the copy leaves this
+        /// block untouched; Levels must not be null here, because Select is called on it directly.
+        /// </summary>
+        object ICloneable.Clone() => new BlockState()
+        {
+            Id = this.Id,
+            Levels = this.Levels.Select(x => x.CloneTyped()).ToArray()
+        };
+        #endregion ICloneable implementations
+
+        /// <summary>
+        /// Id of the block: ["A"|"P"].
+        /// </summary>
+        [JsonMember(Name = "i"), DataMember]
         public string Id { get; set; }
-        [JsonMember(Name = "l")]
-        [DataMember]
+
+        /// <summary>
+        /// Levels stocked to bins.
+        /// </summary>
+        [JsonMember(Name = "l"), DataMember]
         public LevelState[] Levels { get; set; }
 
+        /// <summary>
+        /// Retrieves the state of a level of the block.
+        /// </summary>
+        /// <param name="l">Level.</param>
+        /// <param name="tex">Throw exception on not found.</param>
+        /// <returns>State of the level; null if the level does not exist in the block.</returns>
+        /// <exception cref="AutoMAGException">Thrown for non-existing levels.</exception>
         [JsonIgnore]
         public LevelState this[int l, bool tex = true]
         {
             get
             {
-                // Levels are looked up by their Level number, not by array index. A missing level
-                // throws unless tex is false, in which case null is returned.
-                var ls = Levels.FirstOrDefault(ls => ls.Level == l);
-                if (ls == null && tex) throw new Exceptions.AutoMAGException("Level {0} does not exist in block {1}", l, Id);
-                // The level is stamped with this block's Id on each lookup, so its own error
-                // messages can name the block. BlockId is not serialised.
-                if (ls != null) ls.BlockId = Id;
+                // Lookup uses the Level number stored in each entry, not the array index, and the
+                // first match wins if numbers repeat.
+                var ls = Levels.FirstOrDefault(x => x.Level == l);
+                // With tex false a missing level yields null instead of an exception, so callers
+                // passing false must check the result.
+                if (ls == null && tex) throw new AutoMAGException("Level {0} does not exist in block {1}", l, Id);
+                // Stamps this block's Id on the found level so that the level's bin indexer can
+                // name the block in its own error message.
+                if (ls != null) ls.BlockId = this.Id;
                 return ls;
             }
         }
 
         /// <summary>
-        /// A block counts as mixed when any level has a mixed bin.
+        /// Check if block is mixed.
         /// </summary>
-        internal bool IsMixed()
-        {
-            return Levels.Any(x => x.IsMixed());
-        }
-
-        // method, because we can't change an automatic property to a function or similar required by the interface
-        public BlockState CloneTyped() { return (this as System.ICloneable).Clone() as BlockState; }
-
-        object System.ICloneable.Clone()
-        {
-            // A deep copy: every level is cloned as well, so changes to the copy never reach this
-            // block's levels.
-            return new BlockState()
-            {
-                Id = Id,
-                Levels = Levels.Select(x => x.CloneTyped()).ToArray()
-            };
-        }
+        /// <returns></returns>
+        internal bool IsMixed() => ((IEnumerable<LevelState>)this.Levels).Any(x => x.IsMixed());
     }
 }

@@ -1,37 +1,50 @@
+using SymeRo.AutoMAG.API.Types;
+using SymeRo.AutoMAG.API.Types.Structure;
+using SymeRo.AutoMAG.API.Types.Transport;
 using System;
-using System.Runtime.Serialization;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using SymeRo.AutoMAG.API.Attributes;
+using System.Runtime.Serialization;
+using System.Diagnostics;
+using SymeRo.AutoMAG.API.Enums;
 
 namespace SymeRo.AutoMAG.API.Types
 {
     /// <summary>
-    /// String container (pallet)
+    /// Structure for containers in bins.
     /// </summary>
-    [DataContract]
-    [System.Diagnostics.DebuggerDisplay("Position: {Position}; Container: {Id}; Code: {Code};")]
-    public class Container : Interfaces.ICloneable<Container>, System.ICloneable
+    [DataContract, DebuggerDisplay("Position: {Position}; Container: {Id}; Code: {Code};")]
+    public class Container : ICloneable<Container>
     {
         /// <summary>
-        /// Marker Id that pads a bin up to its depth so that no storage can happen at that end.
-        /// Blockers are excluded from first/last lookups and from mixed checks.
+        /// ID used to mark a blocked bin position.
         /// </summary>
-        public static readonly String BLOCKER = "$BLOCKER$";
+        public static readonly string BLOCKER = "$BLOCKER$";
 
-        public Container() { }
+        /// <summary>
+        /// New container.
+        /// </summary>
+        /// <param name="rc"></param>
         public Container(RackContent rc)
         {
+            // Copies the rack content fields; an unset Position becomes -1.
             Id = rc.Id;
             Code = rc.Code;
             Data = rc.Data;
             Description = rc.Description;
-            // A missing position becomes -1, which is never a slot in a bin, because bin positions
-            // start at 1.
             Position = rc.Position ?? -1;
             Type = rc.Type;
         }
 
-        public Container(Transport.Container c)
+        /// <summary>
+        /// New container..
+        /// </summary>
+        /// <param name="c"></param>
+        public Container(Types.Transport.Container c)
         {
+            // Copies the transport container's fields one to one, including its Position.
             Id = c.Id;
             Code = c.Code;
             Data = c.Data;
@@ -41,95 +54,122 @@ namespace SymeRo.AutoMAG.API.Types
         }
 
         /// <summary>
-        /// The conversions copy fields into a new object, so the converted container is never the
-        /// same instance. Null stays null.
+        /// Implicit conversion.
         /// </summary>
-        public static implicit operator Transport.Container(Container c)
-        {
-            return c == null ? null : new Transport.Container(c);
-        }
-        public static implicit operator Container(Transport.Container c)
-        {
-            return c == null ? null : new Container(c);
-        }
-
-        object System.ICloneable.Clone()
-        {
-            // A shallow copy is enough because every field is a string or an int.
-            return MemberwiseClone();
-        }
-
-        // method, because we can't change an automatic property to a function or similar required by the interface
-        public Container CloneTyped() { return (this as System.ICloneable).Clone() as Container; }
+        /// <param name="c"></param>
+        public static implicit operator Types.Transport.Container(Container c)
+            => c == null ? null : new Types.Transport.Container(c);
 
         /// <summary>
-        /// Container (pallet) ID
+        /// Implicit conversion.
+        /// </summary>
+        /// <param name="c"></param>
+        public static implicit operator Container(Types.Transport.Container c)
+            => c == null ? null : new Container(c);
+
+        /// <summary>
+        /// Strongly typed clone.
+        /// </summary>
+        /// <returns></returns>
+        public Container CloneTyped() => (this as ICloneable).Clone() as Container;
+
+        #region ICloneable implementations
+        /// <summary>
+        /// Member-wise copy; every instance field is a string or an int, and strings are immutable,
+        /// so changing the copy never affects the original.
+        /// </summary>
+        object ICloneable.Clone() => this.MemberwiseClone();
+        #endregion ICloneable implementations
+
+        /// <summary>
+        /// Parameterless constructor, used by BinState for the blocker entries it creates.
+        /// </summary>
+        public Container()
+        {
+
+        }
+
+        /// <summary>
+        /// Unique identifier of the container
         /// </summary>
         [JsonMember(Name = "i")]
-        public String Id { get; set; }
+        public string Id { get; set; }
 
         /// <summary>
-        /// Container position on bin
+        /// The position of the container in the rack.
         /// </summary>
         [JsonMember(Name = "p")]
-        public Int32 Position { get; set; }
+        public int Position { get; set; }
 
         /// <summary>
-        /// Product (material) code
+        /// The barcode containter content
         /// </summary>
         [JsonMember(Name = "b")]
-        public String Code { get; set; }
+        public string Code { get; set; }
 
         /// <summary>
-        /// External optional description
+        /// The description of the container content
         /// </summary>
         [JsonMember(Name = "d")]
-        public String Description { get; set; }
+        public string Description { get; set; }
 
         /// <summary>
-        /// Optional data related to the container.
-        /// Made available for use in external systems, not directly used by Renmedor device
+        /// Additinal data
         /// </summary>
         [JsonMember(Name = "v")]
-        public String Data { get; set; }
+        public string Data { get; set; }
 
+        /// <summary>
+        /// The storage format container descriptor.
+        /// </summary>
         [JsonMember(Name = "t")]
-        public String Type { get; set; }
+        public string Type { get; set; }
 
-
-
+        /// <inheritdoc />
         public override string ToString()
         {
-            return $"ID: {Id}; Code: {Code}";
+            // Shows only Id and Code.
+            return string.Format("ID: {0}; Code: {1}", this.Id, this.Code);
         }
 
+        /// <inheritdoc />
         public override bool Equals(object obj)
         {
             if (ReferenceEquals(null, obj)) return false;
             if (ReferenceEquals(this, obj)) return true;
-            if (obj.GetType() != GetType()) return false;
+            // The runtime types must match exactly, so a derived instance never equals a base one.
+            if (obj.GetType() != this.GetType()) return false;
+
             return Equals((Container)obj);
         }
+
+        /// <inheritdoc />
         protected virtual bool Equals(Container other)
         {
-            // Position is left out of equality, so the same pallet at another slot compares equal.
-            // GetHashCode does include Position, so equal objects can have different hashes.
-            return Id == other.Id
-                && Code == other.Code
-                && Description == other.Description
-                && Data == other.Data
-                && Type == other.Type;
+            // Position is not compared, so the same container at two different slots is equal;
+            // static string.Equals treats two null fields as equal.
+            return
+                string.Equals(Id, other.Id) &&
+                string.Equals(Code, other.Code) &&
+                string.Equals(Description, other.Description) &&
+                string.Equals(Data, other.Data) &&
+                string.Equals(Type, other.Type);
         }
+
+        /// <inheritdoc />
         public override int GetHashCode()
         {
             unchecked
             {
-                int hashCode = (Id != null ? Id.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ Position.GetHashCode();
-                hashCode = (hashCode * 397) ^ (Code != null ? Code.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (Description != null ? Description.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (Data != null ? Data.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (Type != null ? Type.GetHashCode() : 0);
+                // Each step multiplies by 397 and XORs in the next field, with null fields as 0;
+                // unchecked makes the product wrap on overflow instead of throwing.
+                var hashCode = (this.Id != null ? this.Id.GetHashCode() : 0);
+                // Position takes part in the hash here.
+                hashCode = (hashCode * 397) ^ this.Position;
+                hashCode = (hashCode * 397) ^ (this.Code != null ? this.Code.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this.Description != null ? this.Description.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this.Data != null ? this.Data.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this.Type != null ? this.Type.GetHashCode() : 0);
                 return hashCode;
             }
         }

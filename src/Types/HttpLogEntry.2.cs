@@ -1,6 +1,6 @@
 namespace SymeRo.AutoMAG.API.Types
 {
-    public class HttpLogEntry
+    public partial class HttpLogEntry
     {
         /// <summary>
         /// An integer id, unlike the Guid keys used elsewhere.

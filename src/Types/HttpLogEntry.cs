@@ -3,7 +3,7 @@
  */
 namespace SymeRo.AutoMAG.API.Types
 {
-	public class HttpLogEntry
+	public partial class HttpLogEntry
 	{
 		public virtual string Url { get; set; }
 

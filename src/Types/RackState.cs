@@ -850,7 +850,7 @@ namespace SymeRo.AutoMAG.API.Types
 
         /// <summary>
         /// Applies one planned move in two phases. The first phase removes from the source for
-        /// EntryToStorage, Remove and TransferBetweenRacks; the second adds at the destination for
+        /// Load, Unload and TransferBetweenRacks; the second adds at the destination for
         /// Load, Reorganize and TransferBetweenRacks. Other task types change nothing and return
         /// true.
         /// </summary>
@@ -859,8 +859,8 @@ namespace SymeRo.AutoMAG.API.Types
             Container spread = null;
             switch (move.TaskType)
             {
-                case TransportTaskType.EntryToStorage:
-                case TransportTaskType.Remove:
+                case TransportTaskType.Load:
+                case TransportTaskType.Unload:
                     // The container is read before removal, because once it is removed that end of
                     // the bin no longer holds it. A source ElementId is treated as a lift id;
                     // otherwise the source RailId picks the end.

@@ -7,7 +7,7 @@ namespace SymeRo.AutoMAG.API.Types.Event
     /// A state paired with a numeric code; ErrorCode is an int so it can hold either an
     /// InEventErrorCode or an OutEventErrorCode value.
     /// </summary>
-    public class EventResult : ICloneable<EventResult>
+    public partial class EventResult : ICloneable<EventResult>
     {
         public EventState State { get; set; }
         /// <summary>

@@ -1,6 +1,6 @@
 /*
- * Outcome of handling an event. The private constructor means instances come only from the static
- * factories: success, ignore, not supported, error, and ignore or success with a code. Every
+ * Outcome of handling an event. Besides the constructors in EventErrorCode.cs, the static
+ * factories give success, ignore, not supported, error, and ignore or success with a code. Every
  * factory call or property read builds a new object with Start stamped at that moment.
  */
 using SymeRo.AutoMAG.API.Enums;
@@ -8,16 +8,8 @@ using System;
 
 namespace SymeRo.AutoMAG.API.Types.Event
 {
-    public class EventResult
+    public partial class EventResult
     {
-        private EventResult()
-        {
-        }
-
-        public EventState State { get; set; }
-
-        public int ErrorCode { get; set; }
-
         public string ErrorMessage { get; set; }
 
         /// <summary>

@@ -3,7 +3,7 @@ using SymeRo.AutoMAG.API.Enums;
 
 namespace SymeRo.AutoMAG.API.Types.Event
 {
-    public class InEvent
+    public partial class InEvent
     {
         /// <summary>
         /// Public fields rather than properties; Data is free text read according to Type.

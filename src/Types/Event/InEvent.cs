@@ -8,7 +8,7 @@ using System;
 namespace SymeRo.AutoMAG.API.Types.Event
 {
     [System.Diagnostics.DebuggerDisplay("Id: {Id}; Rail: {RailId}; Type {MessageType}; Date: {Date}; Task Id: {AutoMAG_Task_Id};")]
-    public class InEvent : EventBase
+    public partial class InEvent : EventBase
     {
         public virtual InEventType MessageType { get; set; }
     }

@@ -3,7 +3,7 @@ using SymeRo.AutoMAG.API.Enums;
 
 namespace SymeRo.AutoMAG.API.Types.Event
 {
-    public class OutEvent
+    public partial class OutEvent
     {
         /// <summary>
         /// Data holds a payload read according to Type.

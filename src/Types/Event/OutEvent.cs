@@ -11,7 +11,7 @@ namespace SymeRo.AutoMAG.API.Types.Event
     /// The debugger text reads members inherited from EventBase.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("Id: {Id}; Rail: {RailId}; Type {MessageType}; Date: {Date}; Task Id: {AutoMAG_Task_Id};")]
-    public class OutEvent : EventBase
+    public partial class OutEvent : EventBase
     {
         /// <summary>
         /// Gets or sets the type of the message specifying the processing type of the event

@@ -2,13 +2,11 @@ using System;
 
 namespace SymeRo.AutoMAG.API.Types.Event
 {
-    public class PosEvent
+    public partial class PosEvent
     {
         /// <summary>
-        /// The Guid is the key used by DeleteEvent; Type is a string, not an enum.
+        /// Id, the key used by DeleteEvent, and Type stand in PosEvent.cs.
         /// </summary>
-        public Guid Id;
-        public string Type;
         public string Data;
     }
 }

@@ -17,7 +17,7 @@ namespace SymeRo.AutoMAG.API.Types.Event {
         "Id: {RackId} / {RailId} / {ElementId}; Position: {Position}; Code: {ContainerCode};"
     )]
     [DataContract]
-    public class PosEvent {
+    public partial class PosEvent {
         /// <summary>
         /// Nullable, so it stays null when the sender assigns no identifier.
         /// </summary>

@@ -333,21 +333,21 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 			var block = blocks.First();
 			if (block.LowRail != null)
 			{
-				elementsMap.Add(block.LowRail.Measure()); //lifts in formula are comprehansive - xml just has to be proper
+				elementsMap.Add(((IMeasurable)block.LowRail).Measure()); //lifts in formula are comprehansive - xml just has to be proper
 			}
 
-			elementsMap.Add(block.Measure());
+			elementsMap.Add(((IMeasurable)block).Measure());
 			var currentRail = block.HighRail;
 			// Example: B1 (Order 1, high rail R1), B2 (low rail R1, high rail R2), and no block
 			// with R2 as its low rail. The rows come out as B1, R1, B2, R2.
 			while (currentRail != null)
 			{
-				elementsMap.Add(currentRail.Measure());
+				elementsMap.Add(((IMeasurable)currentRail).Measure());
 
 				block = Blocks.FirstOrDefault(x => x.LowRail == currentRail);
 				if (block != null)
 				{
-					elementsMap.Add(block.Measure());
+					elementsMap.Add(((IMeasurable)block).Measure());
 					currentRail = block.HighRail;
 				}
 				else
@@ -514,7 +514,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 								// bin at this level and span, else one that has this level, else
 								// that side's first block. With no block on that side the offset
 								// is 0.
-								var relatedBlocks = lift.Side == LiftSide.BlockA ? rail.BlockADefinition : rail.BlockBDefinition;
+								var relatedBlocks = lift.Side == LiftSide.A ? rail.BlockADefinition : rail.BlockBDefinition;
 								var liftBlock = relatedBlocks.FirstOrDefault(block => block[lvl]?[span] != null) ??
 											relatedBlocks.FirstOrDefault(block => block[lvl] != null) ??
 											relatedBlocks.FirstOrDefault();
@@ -548,7 +548,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 														?? lift.Buffers?.FirstOrDefault(bfr => bfr.Level == lvl && bfr.Position == 0)?.Color
 														?? lift.Color
 											},
-											span + (liftBlock?.Offset ?? 0), row.Position.Y + (1 + i) * (lift.Side == LiftSide.BlockA ? lowVectorSign : highVectorSign), lvl)
+											span + (liftBlock?.Offset ?? 0), row.Position.Y + (1 + i) * (lift.Side == LiftSide.A ? lowVectorSign : highVectorSign), lvl)
 									);
 								}
 
@@ -567,7 +567,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 											RoleType = (int)lift.Type,
 											Color = lift.Color
 										},
-										span + (liftBlock?.Offset ?? 0), row.Position.Y + (1 + lift.Buffer) * (lift.Side == LiftSide.BlockA ? lowVectorSign : highVectorSign), lvl)
+										span + (liftBlock?.Offset ?? 0), row.Position.Y + (1 + lift.Buffer) * (lift.Side == LiftSide.A ? lowVectorSign : highVectorSign), lvl)
 								);
 							}
 							// A rail cell is drawn only where no lift stands on the rail at this
