@@ -6,11 +6,8 @@ using System;
 
 namespace SymeRo.AutoMAG.API
 {
-	public class AutoMAGException : Exception
+	public partial class AutoMAGException : Exception
 	{
-		public AutoMAGException()
-		{
-		}
 		/// <summary>
 		/// With args the message is a composite format: ("Level {0} does not exist", 3).
 		/// </summary>

@@ -18,6 +18,8 @@ using SymeRo.AutoMAG.API.Types.Elements;
 using SymeRo.AutoMAG.API.Types.Event;
 using SymeRo.AutoMAG.API.Types.Structure;
 using SymeRo.AutoMAG.API.Types.Structure.VectorMap;
+using Structure = SymeRo.AutoMAG.API.Types.Structure;
+using Transport = SymeRo.AutoMAG.API.Types.Transport;
 using SymeRo.AutoMAG.API.Types.Transport;
 // Operations carry the wire container; reorganization keeps the state container its repository stores.
 using Container = SymeRo.AutoMAG.API.Types.Transport.Container;
@@ -29,7 +31,7 @@ namespace SymeRo.AutoMAG.API
     /// </summary>
     [ServiceContract(Name = "automag.json")]
     [Description("API providing convinient way to manage AutoMAG racks witch state sanity checks.")]
-    public interface IAutoMAG : IDisposable
+    public partial interface IAutoMAG : IDisposable
     {
         /// <summary>
         /// Check if container can be picked up from rack.
@@ -52,30 +54,6 @@ namespace SymeRo.AutoMAG.API
             [Description("Span at which container is stored.")] int span,
             [Description("Block in which container is located.")] string blockId,
             [Description("Position of container inside of bin. If 0 or null check first stored (max position).")] int? position,
-            [Description("Predicted state after task. If null current state is considered if empty predicted state after all tasks.")] Guid? predicted
-        );
-
-        /// <summary>
-        /// Check if container can be put onto storage position in rack from rack.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="type">Container type.</param>
-        /// <param name="railId">Rail Id.</param>
-        /// <param name="level">Level on rack.</param>
-        /// <param name="span">Span at which container should be stored.</param>
-        /// <param name="blockId">Block in which container should be located.</param>
-        /// <param name="predicted">Predicted state after task. If null current state is considered if empty predicted state after all tasks.</param>
-        /// <returns>Return <code>true</code> if container can be stored at provided location.</returns>
-        [OperationContract]
-        [Description("Check if container can be put onto storage position in rack from rack.")]
-        [return: Description("Return <code>true</code> if container can be stored at provided location.")]
-        bool StateCanStore(
-            [Description("Rack Id.")] string rackId,
-            [Description("Container type.")] string type,
-            [Description("Rail Id.")] string railId,
-            [Description("Level on rack.")] int level,
-            [Description("Span at which container should be stored.")] int span,
-            [Description("Block in which container should be located.")] string blockId,
             [Description("Predicted state after task. If null current state is considered if empty predicted state after all tasks.")] Guid? predicted
         );
 
@@ -108,28 +86,6 @@ namespace SymeRo.AutoMAG.API
         /// <param name="level">Level on rack.</param>
         /// <param name="span">Span at which container is stored.</param>
         /// <param name="blockId">Block in which container is located.</param>
-        /// <param name="position">Position of container inside of bin.</param>
-        /// <param name="predicted">Predicted state after task. If null current state is considered if empty predicted state after all tasks.</param>
-        /// <returns>Return <code>true</code> if container can be picked up.</returns>
-        [OperationContract(Name = "StateGetContainerIdPos")]
-        [Description("Get container id at provided location.")]
-        [return: Description("Return <code>true</code> if container can be picked up.")]
-        Container StateGetContainerId(
-            [Description("Rack Id.")] string rackId,
-            [Description("Level on rack.")] int level,
-            [Description("Span at which container is stored.")] int span,
-            [Description("Block in which container is located.")] string blockId,
-            [Description("Position of container inside of bin.")] int position,
-            [Description("Predicted state after task. If null current state is considered if empty predicted state after all tasks.")] Guid? predicted
-        );
-
-        /// <summary>
-        /// Get container id at provided location.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="level">Level on rack.</param>
-        /// <param name="span">Span at which container is stored.</param>
-        /// <param name="blockId">Block in which container is located.</param>
         /// <param name="railId">Rail from which to look for container.</param>
         /// <param name="predicted">Predicted state after task. If null current state is considered if empty predicted state after all tasks.</param>
         /// <returns>Return container.</returns>
@@ -142,24 +98,6 @@ namespace SymeRo.AutoMAG.API
             [Description("Span at which container is stored.")] int span,
             [Description("Block in which container is located.")] string blockId,
             [Description("Rail from which to look for container.")] string railId,
-            [Description("Predicted state after task. If null current state is considered if empty predicted state after all tasks.")] Guid? predicted
-        );
-
-        /// <summary>
-        /// Check if container can be picked up from rack.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="railId">Rail Id.</param>
-        /// <param name="contentId">Id of container.</param>
-        /// <param name="predicted">Predicted state after task. If null current state is considered if empty predicted state after all tasks.</param>
-        /// <returns>Return <code>true</code> if at lest one container with provided id can be picked up.</returns>
-        [OperationContract]
-        [Description("Check if container can be picked up from rack.")]
-        [return: Description("Return <code>true</code> if at lest one container with provided id can be picked up.")]
-        bool StateIsAvaliable(
-            [Description("Rack Id.")] string rackId,
-            [Description("Rail Id.")] string railId,
-            [Description("Id of container.")] string contentId,
             [Description("Predicted state after task. If null current state is considered if empty predicted state after all tasks.")] Guid? predicted
         );
 
@@ -180,38 +118,6 @@ namespace SymeRo.AutoMAG.API
         );
 
         /// <summary>
-        /// Get all containers stored on rack.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="predicted">Predicted state after task. If null current state is considered if empty predicted state after all tasks.</param>
-        /// <returns>Array of all stored containers.</returns>
-        [OperationContract]
-        [Description("Get all containers stored on rack.")]
-        [return: Description("Array of all stored containers.")]
-        RackContent[] StateGetContent(
-            [Description("Rack Id.")] string rackId,
-            [Description("Predicted state after task. If null current state is considered if empty predicted state after all tasks.")] Guid? predicted
-        );
-
-        /// <summary>
-        /// Perform move inside rack content.<br/><b>Changes are not saved.</b>
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="content">Rack content to modify.</param>
-        /// <param name="move">Move to perform.</param>
-        /// <returns>Array of all stored containers after move.</returns>
-        [RequiresPermission("admin.system")]
-        [OperationContract]
-        [Description("Perform move inside rack content.<br/><b>Changes are not saved.</b>")]
-        [return: Description("Array of all stored containers after move.")]
-        RackContent[] StateChangeContent(
-            [Description("Rack Id.")] string rackId,
-            [Description("Rack content to modify.")] RackContent[] content,
-            [Description("Move to perform.")] AlgorithmMove move,
-            bool force = false
-        );
-
-        /// <summary>
         /// Allows to import rack state into API.<br/><br/>
         /// <b>Do not use in production environment unless necessary. This</b><br/>
         /// <b>will replace current rack state if there are no tasks pending.</b>
@@ -228,20 +134,6 @@ namespace SymeRo.AutoMAG.API
             [Description("Rack Id.")] string rackId,
             [Description("New rack content.")] RackContent[] content,
             [Description("Force change.")] bool force = false
-        );
-
-        /// <summary>
-        /// Count all free places inside rack.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="predicted">Predicted state after task. If null current state is considered if empty predicted state after all tasks.</param>
-        /// <returns>Returns amount of free places inside a rack.</returns>
-        [OperationContract]
-        [Description("Count all free places inside rack.")]
-        [return: Description("Returns amount of free places inside a rack.")]
-        int StateCountFreePlaces(
-            [Description("Rack Id.")] string rackId,
-            [Description("Predicted state after task. If null current state is considered if empty predicted state after all tasks.")] Guid? predicted
         );
 
         /// <summary>
@@ -303,24 +195,6 @@ namespace SymeRo.AutoMAG.API
         );
 
         /// <summary>
-        /// Set emulator time scale.
-        /// </summary>
-        /// <param name="scale">Enable or disable emulator.</param>
-        [RequiresPermission("admin.system")]
-        [OperationContract]
-        [Description("Set emulator time scale.")]
-        void EmulatorTimeScale([Description("Enable or disable emulator.")] float scale);
-
-        /// <summary>
-        /// Enable emulator for test environment.
-        /// </summary>
-        /// <param name="enable">Enable or disable emulator.</param>
-        [RequiresPermission("admin.system")]
-        [OperationContract]
-        [Description("Enable emulator for test environment.")]
-        void EmulatorEnable([Description("Enable or disable emulator.")] bool enable);
-
-        /// <summary>
         /// Enable emulator for test environment.
         /// </summary>
         /// <returns>True if emulator enabled.</returns>
@@ -359,18 +233,6 @@ namespace SymeRo.AutoMAG.API
         RackDesc[] RackGetAvailableDesc();
 
         /// <summary>
-        /// Get structure of a rack.<br/><br/>This method is for use with visualization modules.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <returns>Object containing rack structure.</returns>
-        [OperationContract]
-        [Description("Get structure of a rack.<br/><br/>This method is for use with visualization modules.")]
-        [return: Description("Object containing rack structure.")]
-        Rack RackGetStructure(
-            [Description("Rack Id.")] string rackId
-        );
-
-        /// <summary>
         /// Get vector structure of a rack.<br/><br/>This method is for use with visualization modules.
         /// </summary>
         /// <param name="rackId">Rack Id.</param>
@@ -382,18 +244,6 @@ namespace SymeRo.AutoMAG.API
         VectorMapElement[] RackGetVectorStructure(
             [Description("Rack Id.")] string rackId,
             [Description("Vector Map Rotation.")] Rotation rotation = Rotation._0
-        );
-
-        /// <summary>
-        /// Count all places inside rack.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <returns>Returns amount of places inside a rack.</returns>
-        [OperationContract]
-        [Description("Count all places inside rack.")]
-        [return: Description("Returns amount of places inside a rack.")]
-        int RackCountPlaces(
-            [Description("Rack Id.")] string rackId
         );
 
         /// <summary>
@@ -460,25 +310,6 @@ namespace SymeRo.AutoMAG.API
         );
 
         /// <summary>
-        /// Create temporary task and get time<br/>estimate based on real data if available,<br/> if not, estimated value is provided.
-        /// </summary>
-        /// <param name="type">Task type.</param>
-        /// <param name="source">Source address.</param>
-        /// <param name="destination">Destination address.</param>
-        /// <param name="container">Container to move.</param>
-        /// <returns>Time in seconds and predicted state if available. If not then <code>null</code>.</returns>
-        [RequiresAuthentication]
-        [OperationContract]
-        [Description("Create temporary task and get time<br/>estimate based on real data if available,<br/> if not, estimated value is provided.")]
-        [return: Description("Time in seconds and predicted state if available. If not then <code>null</code>.")]
-        TimeMatrixData MatrixTaskCreate(
-            [Description("Task type.")] TransportTaskType type,
-            [Description("Source address.")] Address source,
-            [Description("Destination address.")] Address destination,
-            [Description("Container to move.")] Container container
-        );
-
-        /// <summary>
         /// Get task time estimate based on real data.
         /// </summary>
         /// <param name="id">Id of task</param>
@@ -488,26 +319,6 @@ namespace SymeRo.AutoMAG.API
         [return: Description("Time in seconds if available. If not then <code>0</code>.")]
         double MatrixTaskRealTime(
             [Description("Id of task")] Guid id
-        );
-
-        /// <summary>
-        /// Get planned task types for localization.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="MHA">Point.</param>
-        /// <param name="level">Level on rack.</param>
-        /// <param name="span">Span at which container should be stored.</param>
-        /// <param name="blockId">Block in which container should be stored.</param>
-        /// <returns>List of types of tasks planned in specified point.</returns>
-        [OperationContract]
-        [Description("Get planned task types for localization.")]
-        [return: Description("List of types of tasks planned in specified point.")]
-        TransportTaskType[] TaskPlannedType(
-            [Description("Rack Id.")] string rackId,
-            [Description("Point.")] string MHA,
-            [Description("Level on rack.")] int level,
-            [Description("Span at which container should be stored.")] int span,
-            [Description("Block in which container should be stored.")] string blockId
         );
 
         /// <summary>
@@ -528,18 +339,6 @@ namespace SymeRo.AutoMAG.API
             [Description("Level on rack.")] int level,
             [Description("Span at which container should be stored.")] int span,
             [Description("Block in which container should be stored.")] string blockId
-        );
-
-        /// <summary>
-        /// Get planned tasks for localization.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <returns>List of tasks planned in specified point.</returns>
-        [OperationContract]
-        [Description("Get planned tasks for localization.")]
-        [return: Description("List of tasks planned in specified point.")]
-        TransportTaskDescription[] TaskPlannedAll(
-            [Description("Rack Id.")] string rackId
         );
 
         /// <summary>
@@ -657,59 +456,6 @@ namespace SymeRo.AutoMAG.API
         /// Obsolete - Use TaskCreate instead. Create load container task and get it's id.
         /// </summary>
         /// <param name="rackId">Rack Id.</param>
-        /// <param name="liftId">Lift Id.</param>
-        /// <param name="container">Container to load.</param>
-        /// <param name="level">Level on rack.</param>
-        /// <param name="span">Span at which container should be stored.</param>
-        /// <param name="blockId">Block in which container should be stored.</param>
-        /// <returns>Id of created task. If task was not created, guid will be empty.</returns>
-        [OperationContract]
-        [Obsolete("Use TaskCreate instead.")]
-        [Description("Obsolete - Use TaskCreate instead. Create load container task and get it's id.")]
-        [RequiresAuthentication]
-        [return: Description("Id of created task. If task was not created, guid will be empty.")]
-        Guid TaskLoadContainer(
-            [Description("Rack Id.")] string rackId,
-            [Description("Lift Id.")] string liftId,
-            [Description("Container to load.")] Container container,
-            [Description("Level on rack.")] int level,
-            [Description("Span at which container should be stored.")] int span,
-            [Description("Block in which container should be stored.")] string blockId
-        );
-
-        /// <summary>
-        /// Obsolete - Use TaskCreate instead. Create load container task and get it's id.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="sourceMHA">Source point.</param>
-        /// <param name="destinationMHA">Destination point.</param>
-        /// <param name="liftId">Lift Id.</param>
-        /// <param name="container">Container to load.</param>
-        /// <param name="level">Level on rack.</param>
-        /// <param name="span">Span at which container should be stored.</param>
-        /// <param name="blockId">Block in which container should be stored.</param>
-        /// <returns>Id of created task. If task was not created, guid will be empty.</returns>
-        [OperationContract(Name = "TaskLoadContainer_SD")]
-        [Obsolete("Use TaskCreate instead.")]
-        [Description("Obsolete - Use TaskCreate instead. Create load container task and get it's id.")]
-        [RequiresAuthentication]
-        [return: Description("Id of created task. If task was not created, guid will be empty.")]
-        Guid TaskLoadContainer(
-            [Description("Rack Id.")] string rackId,
-            [Description("Source point.")] string sourceMHA,
-            [Description("Destination point.")] string destinationMHA,
-
-            [Description("Lift Id.")] string liftId,
-            [Description("Container to load.")] Container container,
-            [Description("Level on rack.")] int level,
-            [Description("Span at which container should be stored.")] int span,
-            [Description("Block in which container should be stored.")] string blockId
-        );
-
-        /// <summary>
-        /// Obsolete - Use TaskCreate instead. Create load container task and get it's id.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
         /// <param name="sourceMHA">Source point.</param>
         /// <param name="destinationMHA">Destination point.</param>
         /// <param name="container">Container to load.</param>
@@ -742,24 +488,6 @@ namespace SymeRo.AutoMAG.API
         /// Obsolete - Use TaskCreate instead. Create load container task and get it's id.
         /// </summary>
         /// <param name="rackId">Rack Id.</param>
-        /// <param name="liftId">Lift Id.</param>
-        /// <param name="container">Container to load.</param>
-        /// <returns>Id of created tasks. If task was not created, null will be returned.</returns>
-        [OperationContract(Name = "TaskLoadContainerSimple")]
-        [Obsolete("Use TaskCreate instead.")]
-        [Description("Obsolete - Use TaskCreate instead. Create load container task and get it's id.")]
-        [RequiresAuthentication]
-        [return: Description("Id of created tasks. If task was not created, null will be returned.")]
-        Guid[] TaskLoadContainer(
-            [Description("Rack Id.")] string rackId,
-            [Description("Lift Id.")] string liftId,
-            [Description("Container to load.")] Container container
-        );
-
-        /// <summary>
-        /// Obsolete - Use TaskCreate instead. Create load container task and get it's id.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
         /// <param name="sourceMHA">Source point.</param>
         /// <param name="destinationMHA">Destination point.</param>
         /// <param name="liftId">Lift Id.</param>
@@ -777,28 +505,6 @@ namespace SymeRo.AutoMAG.API
 
             [Description("Lift Id.")] string liftId,
             [Description("Container to load.")] Container container
-        );
-
-        /// <summary>
-        /// Obsolete - Use TaskCreate instead. Create unload container task and get it's id.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="liftId">Lift Id.</param>
-        /// <param name="level">Level on rack.</param>
-        /// <param name="span">Span at which container is stored.</param>
-        /// <param name="blockId">Block in which container is stored.</param>
-        /// <returns>Id of created task. If task was not created, guid will be empty.</returns>
-        [OperationContract]
-        [Obsolete("Use TaskCreate instead.")]
-        [Description("Obsolete - Use TaskCreate instead. Create unload container task and get it's id.")]
-        [RequiresAuthentication]
-        [return: Description("Id of created task. If task was not created, guid will be empty.")]
-        Guid TaskUnLoadContainer(
-            [Description("Rack Id.")] string rackId,
-            [Description("Lift Id.")] string liftId,
-            [Description("Level on rack.")] int level,
-            [Description("Span at which container is stored.")] int span,
-            [Description("Block in which container is stored.")] string blockId
         );
 
         /// <summary>
@@ -870,28 +576,6 @@ namespace SymeRo.AutoMAG.API
         );
 
         /// <summary>
-        /// Obsolete - Use TaskCreate instead. Create unload container task in case of full span event.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="moverId">Source mover.</param>
-        /// <param name="destinationMHA">Destination point.</param>
-        /// <param name="liftId">Lift Id.</param>
-        /// <param name="container">Container to unload.</param>
-        /// <returns>Id of created task. If task was not created, guid will be empty.</returns>
-        [OperationContract(Name = "TaskUnloadFromMover")]
-        [Obsolete("Use TaskCreate instead.")]
-        [Description("Obsolete - Use TaskCreate instead. Create unload container task in case of full span event.")]
-        [RequiresAuthentication]
-        [return: Description("Id of created task. If task was not created, guid will be empty.")]
-        Guid TaskUnloadFromMover(
-            [Description("Rack Id.")] string rackId,
-            [Description("Source mover.")] string moverId,
-            [Description("Destination point.")] string destinationMHA,
-            [Description("Lift Id.")] string liftId,
-            [Description("Container to unload.")] Container container
-        );
-
-        /// <summary>
         /// Obsolete - Use TaskCreate instead. Create move container task and get it's id.
         /// </summary>
         /// <param name="rackId">Rack Id.</param>
@@ -917,63 +601,6 @@ namespace SymeRo.AutoMAG.API
             [Description("Destination level on rack.")] int destinationLevel,
             [Description("Span at which container should be stored.")] int destinationSpan,
             [Description("Block in which container should be stored.")] string destinationBlockId
-        );
-
-        /// <summary>
-        /// Obsolete - Use TaskCreate instead. Create move container task and get it's id.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="sourceMHA">Source point.</param>
-        /// <param name="destinationMHA">Destination point.</param>
-        /// <param name="railId">Rail Id. Used only for same block if block has two rails.</param>
-        /// <param name="sourceLevel">Source level on rack.</param>
-        /// <param name="sourceSpan">Span at which container is stored.</param>
-        /// <param name="sourceBlockId">Block in which container should is located.</param>
-        /// <param name="destinationLevel">Destination level on rack.</param>
-        /// <param name="destinationSpan">Span at which container should be stored.</param>
-        /// <param name="destinationBlockId">Block in which container should be stored.</param>
-        /// <returns>Id of created task. If task was not created, guid will be empty.</returns>
-        [OperationContract(Name = "TaskMoveContainer_SD")]
-        [Obsolete("Use TaskCreate instead.")]
-        [Description("Obsolete - Use TaskCreate instead. Create move container task and get it's id.")]
-        [RequiresAuthentication]
-        [return: Description("Id of created task. If task was not created, guid will be empty.")]
-        Guid TaskMoveContainer(
-            [Description("Rack Id.")] string rackId,
-            [Description("Source point.")] string sourceMHA,
-            [Description("Destination point.")] string destinationMHA,
-
-            [Description("Rail Id. Used only for same block if block has two rails.")] string railId,
-            [Description("Source level on rack.")] int sourceLevel,
-            [Description("Span at which container is stored.")] int sourceSpan,
-            [Description("Block in which container should is located.")] string sourceBlockId,
-            [Description("Destination level on rack.")] int destinationLevel,
-            [Description("Span at which container should be stored.")] int destinationSpan,
-            [Description("Block in which container should be stored.")] string destinationBlockId
-        );
-
-        /// <summary>
-        /// Obsolete - Use TaskCreate instead. Create move container task and get it's id.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="railId">Rack Id. Used only for same block if block has two rails.</param>
-        /// <param name="container">Container to move.</param>
-        /// <param name="destinationLevel">Destination level on rack.</param>
-        /// <param name="destinationSpan">Span at which container should be stored.</param>
-        /// <param name="destinationBlockId">Side on which container should be located.</param>
-        /// <returns>Id of created task. If task was not created, guid will be empty.</returns>
-        [OperationContract(Name = "TaskMoveContainerSimple")]
-        [Obsolete("Use TaskCreate instead.")]
-        [Description("Obsolete - Use TaskCreate instead. Create move container task and get it's id.")]
-        [RequiresAuthentication]
-        [return: Description("Id of created task. If task was not created, guid will be empty.")]
-        Guid TaskMoveContainer(
-            [Description("Rack Id.")] string rackId,
-            [Description("Rack Id. Used only for same block if block has two rails.")] string railId,
-            [Description("Container to move.")] Container container,
-            [Description("Destination level on rack.")] int destinationLevel,
-            [Description("Span at which container should be stored.")] int destinationSpan,
-            [Description("Side on which container should be located.")] string destinationBlockId
         );
 
         /// <summary>
@@ -1005,21 +632,6 @@ namespace SymeRo.AutoMAG.API
             [Description("Side on which container should be located.")] string destinationBlockId
         );
 
-        /// <summary>
-        /// Create reorganize tasks and get it's ids.
-        /// </summary>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="railId">Rack Id. Used only for same block if block has two rails.</param>
-        /// <returns>Ids of created tasks. If task was not created, null or empty.</returns>
-        [OperationContract]
-        [Description("Create reorganize tasks and get it's ids.")]
-        [RequiresAuthentication]
-        [return: Description("Ids of created tasks. If task was not created, null or empty.")]
-        Guid[] TaskReorganizeRack(
-            [Description("Rack Id.")] string rackId,
-            [Description("Rack Id. Used only for same block if block has two rails.")] string railId
-        );
-
 
         /// <summary>
         /// Get full task description.
@@ -1030,18 +642,6 @@ namespace SymeRo.AutoMAG.API
         [Description("Get full task description.")]
         [return: Description("Object containing all data about task.")]
         TransportTaskDescription TaskGetDescription(
-            [Description("Id of task")] Guid id
-        );
-
-        /// <summary>
-        /// Get task state.
-        /// </summary>
-        /// <param name="id">Id of task</param>
-        /// <returns>Task status.</returns>
-        [OperationContract]
-        [Description("Get task state.")]
-        [return: Description("Task status.")]
-        TransportTaskState TaskGetState(
             [Description("Id of task")] Guid id
         );
 
@@ -1058,18 +658,6 @@ namespace SymeRo.AutoMAG.API
         bool TaskCancel(
             [Description("Id of task")] Guid id,
             [Description("Do all it takes to cancel task from WCS perespective. Use with caution!!!")] bool force = false
-        );
-
-        /// <summary>
-        /// Allows to alter container code in task object.
-        /// </summary>
-        /// <returns>Return <code>true</code> if task was altered.</returns>
-        [OperationContract]
-        [Description("Allows to alter container code in task object.")]
-        [return: Description("Return <code>true</code> if task was altered.")]
-        bool TaskUpdateContainerCode(
-            [Description("Id of task")] Guid id,
-            [Description("Container code assigned to task")] string code
         );
 
         /// <summary>
@@ -1164,28 +752,6 @@ namespace SymeRo.AutoMAG.API
         );
 
         /// <summary>
-        /// Enable disable rack element.
-        /// </summary>
-        /// <param name="enabled">Enable or disable element in rack.</param>
-        /// <param name="rackId">Rack Id.</param>
-        /// <param name="blockId">Block Id in a rack.</param>
-        /// <param name="level">Level in a block.</param>
-        /// <param name="span">Span on level.</param>
-        /// <returns>True if element was found and modified.</returns>
-        [RequiresPermission("wcs.maintenance.toggle")]
-        [OperationContract]
-        [Description("Enable disable rack element.")]
-        [return: Description("True if element was found and modified.")]
-        bool MaintenanceEnable(
-            [Description("Enable or disable element in rack.")] bool enabled,
-            [Description("Rack Id.")] string rackId,
-            [Description("Block Id in a rack.")] string blockId = null,
-            [Description("Level in a block.")] int? level = null,
-            [Description("Span on level.")] int? span = null,
-            bool sendEvent = true
-        );
-
-        /// <summary>
         /// Enable disable rack structure element.
         /// </summary>
         /// <param name="enabled">Enable or disable element in rack.</param>
@@ -1204,20 +770,6 @@ namespace SymeRo.AutoMAG.API
             [Description("Lift or mover on a rail.")] string mha = null,
             bool sendEvent = true
         );
-
-        /// <summary>
-        /// Adds a container at one cell under its own permission key, wcs.state.add. The cell is
-        /// addressed by rack, level, span, position and block, in the same order that StateIsEmpty
-        /// uses. That order differs from StateGetContainerId(…, Name = "StateGetContainerIdPos"),
-        /// where blockId comes before position. Level, span and position are adjacent ints, so
-        /// passing them in the wrong order still compiles. For example, swapping span 3 and
-        /// position 1 addresses span 1, position 3. Here position is a plain int, with no 0-or-null
-        /// meaning "first stored" as in StateCanGet. The force flag is required and has no default,
-        /// unlike StateImportContent.
-        /// </summary>
-        [OperationContract]
-        [RequiresPermission("wcs.state.add")]
-        bool AdministrativeAddContainer(string rackId, int level, int span, int position, string blockId, Container container, bool force);
 
         /// <summary>
         /// Edits the container at a cell and has the same parameter list as

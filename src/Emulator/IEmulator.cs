@@ -8,11 +8,8 @@ namespace SymeRo.AutoMAG.API.Emulator {
   /// <summary>
   /// The interface provides ability to emulate AutoMAG environment.
   /// </summary>
-  public interface IEmulator : IDisposable {
+  public partial interface IEmulator : IDisposable {
     void Setup(IServiceProvider provider);
-    void SetTimeScale(float scale);
     void Start();
-    bool IsStarted { get; }
-    void Stop();
   }
 }

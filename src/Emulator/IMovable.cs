@@ -2,10 +2,8 @@
  * An emulated element with an id, float level, span and depth, and MovableState flags.
  */
 namespace SymeRo.AutoMAG.API.Emulator {
-  public interface IMovable {
+  public partial interface IMovable {
     string Id { get; set; }
-    float Level { get; set; }
-    float Span { get; set; }
     float Depth { get; set; }
     MovableState State { get; set; }
   }

@@ -8,13 +8,10 @@ using SymeRo.AutoMAG.API.Types.Structure;
 
 namespace SymeRo.AutoMAG.API.Emulator
 {
-    public abstract class MovableBase : IMovable
+    public abstract partial class MovableBase : IMovable
     {
         public virtual String Id { get; set; }
-        public virtual MovableState State { get; set; }
-        public virtual Single Level { get; set; }
         public virtual Single Span { get; set; }
-        public virtual Single Depth { get; set; }
         public virtual Single SignedDepth { get; set; }
         public virtual TransportTask Task { get; set; }
     }

@@ -1,13 +1,12 @@
-/*
- * Kind of place an address points to, such as a rack position or a control point.
- */
-namespace SymeRo.AutoMAG.API.Enums {
-  public enum AddressType {
-    Unknown = 0,
-
-    Rack = 1,
-
-    ControlPoint = 2
-  }
-
+namespace SymeRo.AutoMAG.API.Enums
+{
+    public enum AddressType
+    {
+        /// <summary>
+        /// Unknown is value 0, so a default or unset address reads as Unknown.
+        /// </summary>
+        Unknown,
+        Rack,
+        ControlPoint,
+    }
 }

@@ -1,15 +1,11 @@
-namespace SymeRo.AutoMAG.API.Enums {
-  /// <summary>
-  /// Block side enumerator.
-  /// </summary>
-  public enum BlockSide {
-    /// <summary>
-    /// Side A.
-    /// </summary>
-    A = 0,
-    /// <summary>
-    /// Side B.
-    /// </summary>
-    B = 1
-  }
+namespace SymeRo.AutoMAG.API.Enums
+{
+    public enum BlockSide
+    {
+        /// <summary>
+        /// Explicit values keep the side stable when stored as an integer.
+        /// </summary>
+        A = 0,
+        B = 1,
+    }
 }

@@ -4,7 +4,6 @@
 namespace SymeRo.AutoMAG.API.Helpers {
   using System;
   
-  public interface IModelBuilder : IDisposable {
-    void PerformBuild();
+  public partial interface IModelBuilder : IDisposable {
   }
 }

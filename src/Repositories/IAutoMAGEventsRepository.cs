@@ -15,10 +15,7 @@ namespace SymeRo.AutoMAG.API.Repositories {
   /// In fact events are disabled on AutoMAG by default.
   /// This repo simulates such API - reads info from DB and emulates events.
   /// </summary>
-  public interface IAutoMAGEventsRepository {
-    void Test();
-
-    bool HasEventsSupport();
+  public partial interface IAutoMAGEventsRepository {
 
     /// <summary>
     /// Returns available InEvents.
@@ -32,11 +29,6 @@ namespace SymeRo.AutoMAG.API.Repositories {
     /// </summary>
     bool SetInEventState(InEvent ev, EventResult state);
     void SetInStats(InEvent ev, EventResult state);
-
-    bool EventMaintenanceEnable(bool enabled, string rackId, string blockId = null, int? level = null, int? span = null);
-    bool EventMaintenanceEnableStruct(bool enabled, string rackId, string railId = null, string mha = null);
-
-    bool EventNewTask(TransportTask tsk, Guid id);
     /// <summary>
     /// Emulates InEvent with AutoMAG.
     /// </summary>

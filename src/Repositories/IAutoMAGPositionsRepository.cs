@@ -7,10 +7,8 @@ namespace SymeRo.AutoMAG.API.Repositories {
   using System.Collections.Generic;
   using SymeRo.AutoMAG.API.Types.Event;
 
-  public interface IAutoMAGPositionsRepository {
+  public partial interface IAutoMAGPositionsRepository {
     IEnumerable<PosEvent> GetEvents();
-    bool EmulatorCreateEvent(PosEvent ev);
     bool DeleteEvent(Guid id);
-    void CleanUp();
   }
 }

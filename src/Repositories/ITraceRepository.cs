@@ -8,7 +8,7 @@ namespace SymeRo.AutoMAG.API.Repositories {
   using System.Collections.Generic;
   using SymeRo.AutoMAG.API.Types;
 
-  public interface ITraceRepository {
+  public partial interface ITraceRepository {
     TraceQueryResult Get(
         string objectId = null,
         string category = null,
@@ -20,11 +20,6 @@ namespace SymeRo.AutoMAG.API.Repositories {
         string objectId = null,
         DateTime? dateFrom = null,
         DateTime? dateTo = null);
-    /// <summary>
-    /// A null category means the search is not limited to one category.
-    /// </summary>
-    IList<TraceEntry> GetAll(string @object, string category = null);
     TraceEntry GetLast(string objectId, string category = null);
-    bool Trace(string objectId, string category, string message);
   }
 }

@@ -13,15 +13,12 @@ namespace SymeRo.AutoMAG.API.Types
 {
 	[DataContract]
 	[System.Diagnostics.DebuggerDisplay("MHA:{MHA};R:{RackId};R:{RailId};E:{ElementId};B:{BlockId};L:{Level};S:{Span};P:{Position}")]
-	public class Address : RackPosition, ICloneable
+	public partial class Address : RackPosition, ICloneable
 	{
 		/// <summary>
 		/// The ASCII unit separator, placed between the parts of both keys.
 		/// </summary>
 		private const string KeySeparator = "\u001f";
-
-		[DataMember]
-		public virtual string MHA { get; set; }
 
 		[DataMember]
 		public virtual string ElementId { get; set; }
@@ -34,25 +31,6 @@ namespace SymeRo.AutoMAG.API.Types
 
 		[DataMember]
 		public virtual string Message { get; set; }
-
-		/// <summary>
-		/// Uses the same test as ToString, so an address typed as Rack always prints in slash form.
-		/// </summary>
-		public virtual AddressType Type
-		{
-			get
-			{
-				if (!string.IsNullOrEmpty(RackId) && !string.IsNullOrEmpty(BlockId) && (Level > 0 || Span > 0))
-				{
-					return AddressType.Rack;
-				}
-				if (!string.IsNullOrEmpty(MHA))
-				{
-					return AddressType.ControlPoint;
-				}
-				return AddressType.Unknown;
-			}
-		}
 
 		/// <summary>
 		/// Rack form pads level to 2 and span to 4 digits: rack "A", level 3, block "B", span 7
@@ -75,66 +53,6 @@ namespace SymeRo.AutoMAG.API.Types
 				return ElementId;
 			}
 			return string.Format("MHA:{0};R:{1};R:{2};E:{3};E:{4};B:{5};L:{6};S:{7};P:{8}", MHA, RackId, RailId, ElementId, MoverId, BlockId, Level, Span, Position);
-		}
-
-		/// <summary>
-		/// Blank input gives null, or ArgumentNullException when throwIfInvalid is set. Text
-		/// containing both ';' and ':' goes to the labelled parser, and anything else is tried as
-		/// the slash form.
-		/// </summary>
-		public static Address FromString(string address, bool throwIfInvalid = false)
-		{
-			if (string.IsNullOrWhiteSpace(address))
-			{
-				if (throwIfInvalid)
-				{
-					throw new ArgumentNullException("address");
-				}
-				return null;
-			}
-			if (address.Contains(";") && address.Contains(":"))
-			{
-				return ParseComplexFormat(address);
-			}
-			// Needs exactly two level digits and four span digits, so a level of 100 or more
-			// printed by ToString fails here.
-			Match match = new Regex("^([^/]+)/(\\d{2})/([^/]+)/(\\d{4})$").Match(address);
-			if (!match.Success)
-			{
-				// Any text that is not in slash form, such as an ElementId printed alone, is read
-				// back as an MHA.
-				return new Address
-				{
-					MHA = address
-				};
-			}
-			string rackId = match.Groups[1].Value;
-			int level;
-			if (!int.TryParse(match.Groups[2].Value, out level))
-			{
-				if (throwIfInvalid)
-				{
-					throw new FormatException("Invalid format for level.");
-				}
-				return null;
-			}
-			string blockId = match.Groups[3].Value;
-			int span;
-			if (!int.TryParse(match.Groups[4].Value, out span))
-			{
-				if (throwIfInvalid)
-				{
-					throw new FormatException("Invalid format for span.");
-				}
-				return null;
-			}
-			return new Address
-			{
-				RackId = rackId,
-				BlockId = blockId,
-				Level = level,
-				Span = span
-			};
 		}
 
 		/// <summary>
@@ -210,31 +128,6 @@ namespace SymeRo.AutoMAG.API.Types
 				result.MoverId = elementMatches[1].Groups[1].Value;
 			}
 			return result;
-		}
-
-		/// <summary>
-		/// Hides the base CloneTyped so callers get an Address back, with Message included.
-		/// </summary>
-		public new Address CloneTyped()
-		{
-			return ((ICloneable)this).Clone() as Address;
-		}
-
-		object ICloneable.Clone()
-		{
-			return new Address
-			{
-				MHA = MHA,
-				ElementId = ElementId,
-				RailId = RailId,
-				MoverId = MoverId,
-				RackId = RackId,
-				Level = Level,
-				Span = Span,
-				Position = Position,
-				BlockId = BlockId,
-				Message = Message
-			};
 		}
 
 		/// <summary>

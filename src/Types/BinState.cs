@@ -20,6 +20,8 @@ using System.Runtime.Serialization;
 using System.Diagnostics;
 using SymeRo.AutoMAG.API.Enums;
 
+using Exceptions = SymeRo.AutoMAG.API;
+
 namespace SymeRo.AutoMAG.API.Types
 {
     /// <summary>
@@ -28,11 +30,9 @@ namespace SymeRo.AutoMAG.API.Types
     [DataContract, DebuggerDisplay("Span: {Span}; Depth: {CurrentDepth};")]
     public class BinState : ICloneable<BinState>
     {
-        /// <summary>
-        /// Strongly typed clone.
-        /// </summary>
-        /// <returns></returns>
-        public BinState CloneTyped() => (this as ICloneable).Clone() as BinState;
+
+        // method, because we can't change an automatic property to a function or similar required by the interface
+        public BinState CloneTyped() { return (this as System.ICloneable).Clone() as BinState; }
 
         #region ICloneable implementations
         /// <summary>
@@ -93,13 +93,13 @@ namespace SymeRo.AutoMAG.API.Types
         [JsonIgnore]
         public virtual int MaxDepth => Math.Max(this.Depths?.Max(x => x.Depth) ?? 0, this.DefaultDepth);
 
-        /// <summary>
-        /// Container at a particular position.
-        /// </summary>
-        /// <param name="p"></param>
-        /// <returns></returns>
         [JsonIgnore]
-        public Container this[int p] => this.Containers.SingleOrDefault(c => c.Position == p);
+        public Container this[int p]
+        {
+            // Returns null when the position is empty. Throws if two containers share the
+            // position, so Add checks for occupancy first.
+            get => Containers.SingleOrDefault(c => c.Position == p);
+        }
 
         /// <summary>
         /// Amount of free slots.
@@ -226,29 +226,17 @@ namespace SymeRo.AutoMAG.API.Types
             return null;
         }
 
-        /// <summary>
-        /// Last container by position.
-        /// </summary>
-        /// <param name="blocked">Include blocking containers.</param>
-        /// <returns></returns>
         public Container LastContainer(bool blocked = false)
         {
-            if (this.Containers == null)
-                this.Containers = new List<Container>();
+            if (Containers == null) Containers = new System.Collections.Generic.List<Container>();
 
-            if (!this.Containers.Any())
-                return null;
+            if (!Containers.Any()) return null;
 
-            // Mirror of FirstContainer: the highest position counts as last, with the same rules
-            // for skipping null entries and blockers.
-            foreach (var c in this.Containers.OrderByDescending(x => x.Position))
+            foreach (var container in Containers.OrderByDescending(x => x.Position))
             {
-                if (c == null)
-                    continue;
-
-                if (blocked || c.Id != Container.BLOCKER)
-                    return c;
+                if (container != null && (blocked || container.Id != Container.BLOCKER)) return container;
             }
+
             return null;
         }
 
@@ -283,67 +271,44 @@ namespace SymeRo.AutoMAG.API.Types
             return true;
         }
 
-        /// <summary>
-        /// Add to the first position.
-        /// </summary>
-        /// <param name="container"></param>
-        /// <param name="allowOverflow"></param>
-        /// <returns></returns>
         public bool AddFirst(Container container, bool allowOverflow = false)
         {
-            // leftOK turns false only when the bin is still full after any blockers are lifted;
-            // unblocked records the side the blockers were on, so the same side is padded again
-            // after the add.
-            var leftOK = true;
-            var unblocked = 0;
-            // The depth comes from the new container only for an empty or depth-less bin. If the
-            // bin is then full, any blockers are lifted and the real containers repacked, freeing
-            // the slots the blockers held, before the count is checked again; a bin that stays
-            // full throws unless allowOverflow.
+            bool someBedOpened = true;
             SetCurrentDepth(container);
-            //check conditions
+
+            Int32 unblocked = 0;
             if (Containers.Count >= CurrentDepth)
             {
-                //check blocks
-                if (IsBlocked())
-                    unblocked = UnblockChannel();
-                //check remains
+                // If a blocker padding is in the way, it is lifted first to see whether a real
+                // slot frees up. The same kind of padding is put back at the end.
+                if (IsBlocked()) unblocked = UnblockChannel();
                 if (Containers.Count >= CurrentDepth)
                 {
-                    //throw?
-                    if (!allowOverflow)
-                        throw new AutoMAGException("Bin is full.");
-                    //is overflow
-                    leftOK = false;
+                    if (!allowOverflow) throw new Exceptions.AutoMAGException("Bin is full.");
+                    someBedOpened = false;
                 }
             }
 
-            //calculate code location
-            var p = Containers.Any(x => !string.IsNullOrEmpty(x.Id)) ? (Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Min(x => x.Position)) - 1 : CurrentDepth;
-            // The first end fills from CurrentDepth downward: the new position is one below the
-            // lowest position among entries with a non-empty Id, blockers included, or
-            // CurrentDepth for a bin with none. Example: depth 4 with containers at 3 and 4 gives
-            // 2, and once 1 is taken the result is 0, which throws unless allowOverflow, in which
-            // case zero or negative positions are stored.
-            if(p <= 0 && !allowOverflow)
-                throw new AutoMAGException("Bin overflow.");
+            // The new container goes in front of the lowest occupied position. In an empty bin it
+            // goes at CurrentDepth. Example: occupied positions 3 and 4 give position 2.
+            // Containers with an empty Id are ignored.
+            Int32 position = Containers.Any(x => !string.IsNullOrEmpty(x.Id)) ? Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Min(x => x.Position) - 1 : CurrentDepth;
+            // Position 0 or below means the front is exhausted. With allowOverflow the container
+            // is still stored there, and someBedOpened stays true.
+            if (position <= 0)
+            {
+                if (!allowOverflow) throw new Exceptions.AutoMAGException("Bin overflow.");
+            }
 
-            //set position
-            container.Position = p;
-            // Padding the recorded side again repacks every container, the new one included, so
-            // the position set above can shift before returning. Example: depth 4, containers at 3
-            // and 4 after unblocking, new one at 2, then BlockChannelFirst moves them to 1, 2 and
-            // 3 with a blocker at 4.
-            this.Containers.Add(container);
-            
-            // re-block
-            if (unblocked == 1)
-                BlockChannelFirst();
-            else if (unblocked == 2)
-                BlockChannelLast();
+            container.Position = position;
+            Containers.Add(container);
 
-            //all set
-            return leftOK;
+            // 1 means blockers were trailing at the high end and are put back there. 2 means they
+            // were at the low end.
+            if (unblocked == 1) BlockChannelFirst();
+            else if (unblocked == 2) BlockChannelLast();
+
+            return someBedOpened;
         }
 
         /// <summary>
@@ -491,59 +456,36 @@ namespace SymeRo.AutoMAG.API.Types
             return true;
         }
 
-        /// <summary>
-        /// Blocks the last channel.
-        /// </summary>
-        /// <returns></returns>
         public bool BlockChannelLast()
         {
-            //assumptions
-            if (CurrentDepth == Containers.Count || Containers.Count == 0)
-                return false;
+            if (CurrentDepth == Containers.Count || Containers.Count == 0) return false;
 
-            //reset positions
-            var p = CurrentDepth;
-            // Mirror of BlockChannelFirst: the containers are packed against CurrentDepth in their
-            // order, so all the free slots end up at the low end.
-            foreach (var c in Containers.OrderByDescending(x => x.Position).ToList())
-                    c.Position = p--;
+            Int32 position = CurrentDepth; // last container
+            // Real containers are packed against CurrentDepth, and blockers count down from just
+            // below the first of them. Example: depth 4 with 2 pallets gives pallets at 4 and 3,
+            // blockers at 2 and 1.
+            foreach (var container in Containers.OrderByDescending(x => x.Position).ToList()) container.Position = position--;
 
-            //fill in
-            bool was = false;
-            // Blocker entries count down from just below the lowest container. Example: depth 5
-            // with containers at 1 and 2 moves them to 4 and 5 and puts blockers at 3, 2 and 1.
+            bool ret = false;
             while (CurrentDepth != Containers.Count)
             {
-                Containers.Add(new Container()
-                {
-                    Position = p--,
-                    Id = Container.BLOCKER
-                });
-                was = true;
+                Containers.Add(new Container { Position = position--, Id = Container.BLOCKER });
+                ret = true;
             }
-            return was;
+
+            return ret;
         }
 
-        /// <summary>
-        /// Unblocks the last channel.
-        /// </summary>
-        /// <returns></returns>
         internal bool UnblockChannelLast()
         {
-            //assumptions
-            if (Containers.Count == 0)
-                return false;
+            if (Containers.Count == 0) return false;
+            // Removing the blockers repacks the remaining containers to 1..n, which mirrors
+            // BlockChannelLast.
+            if (Containers.RemoveAll(x => x.Id == Container.BLOCKER) == 0) return false;
 
-            //reset positions
-            if (Containers.RemoveAll(x => x.Id == Container.BLOCKER) == 0)
-                return false;
+            Int32 position = 1;
+            foreach (var container in Containers.OrderBy(x => x.Position).ToList()) container.Position = position++;
 
-            //refit
-            var p = 1;
-            // After every blocker is removed the containers are renumbered from 1 in their order,
-            // which undoes BlockChannelLast. Example: containers at 4 and 5 move to 1 and 2.
-            foreach (var c in Containers.OrderBy(x => x.Position).ToList())
-                c.Position = p++;
             return true;
         }
 
@@ -596,27 +538,18 @@ namespace SymeRo.AutoMAG.API.Types
             return true;
         }
 
-        /// <summary>
-        /// Removes the last container.
-        /// </summary>
-        /// <returns></returns>
         public bool RemoveLast()
         {
-            // Mirror of RemoveFirst from the highest position: blockers at that end are discarded
-            // until a real container is found.
-            var c = LastContainer(true);
-            if (c == null)
-                return false;
-
-
-            while (c.Id == Container.BLOCKER)
+            Container container = LastContainer(true);
+            if (container == null) return false;
+            while (container.Id == Container.BLOCKER)
             {
-                Containers.Remove(c);
-                c = LastContainer(true);
-                if (c == null)
-                    return false;
+                Containers.Remove(container);
+                container = LastContainer(true);
+                if (container == null) return false;
             }
-            Containers.Remove(c);
+
+            Containers.Remove(container);
             PurgeIfBlocked();
             SetCurrentDepth();
             return true;
@@ -694,12 +627,12 @@ namespace SymeRo.AutoMAG.API.Types
         /// </summary>
         /// <returns></returns>
         internal bool CanStoreAtFirst(Container c) => CanStoreAt(c, 1);
-
-        /// <summary>
-        /// Checks if last position fits.
-        /// </summary>
-        /// <returns></returns>
-        internal bool CanStoreAtLast(Container c) => CanStoreAt(c, this.CurrentDepth);
+        internal bool CanStoreAtLast(Container c)
+        {
+            // This checks the slot at CurrentDepth. When the depth is 0, the check in CanStoreAt
+            // returns true first.
+            return CanStoreAt(c, CurrentDepth);
+        }
 
         /// <summary>
         /// Checks if the position fits.

@@ -41,11 +41,8 @@ namespace SymeRo.AutoMAG.API.Types
         /// </summary>
         [JsonMember(Name = "i"), DataMember]
         public string Id { get; set; }
-
-        /// <summary>
-        /// Levels stocked to bins.
-        /// </summary>
-        [JsonMember(Name = "l"), DataMember]
+        [JsonMember(Name = "l")]
+        [DataMember]
         public LevelState[] Levels { get; set; }
 
         /// <summary>
@@ -74,9 +71,11 @@ namespace SymeRo.AutoMAG.API.Types
         }
 
         /// <summary>
-        /// Check if block is mixed.
+        /// A block counts as mixed when any level has a mixed bin.
         /// </summary>
-        /// <returns></returns>
-        internal bool IsMixed() => ((IEnumerable<LevelState>)this.Levels).Any(x => x.IsMixed());
+        internal bool IsMixed()
+        {
+            return Levels.Any(x => x.IsMixed());
+        }
     }
 }

@@ -19,9 +19,10 @@ namespace SymeRo.AutoMAG.API.Types
     public class Container : ICloneable<Container>
     {
         /// <summary>
-        /// ID used to mark a blocked bin position.
+        /// Marker Id that pads a bin up to its depth so that no storage can happen at that end.
+        /// Blockers are excluded from first/last lookups and from mixed checks.
         /// </summary>
-        public static readonly string BLOCKER = "$BLOCKER$";
+        public static readonly String BLOCKER = "$BLOCKER$";
 
         /// <summary>
         /// New container.
@@ -90,40 +91,38 @@ namespace SymeRo.AutoMAG.API.Types
         }
 
         /// <summary>
-        /// Unique identifier of the container
+        /// Container (pallet) ID
         /// </summary>
         [JsonMember(Name = "i")]
-        public string Id { get; set; }
+        public String Id { get; set; }
 
         /// <summary>
-        /// The position of the container in the rack.
+        /// Container position on bin
         /// </summary>
         [JsonMember(Name = "p")]
-        public int Position { get; set; }
+        public Int32 Position { get; set; }
 
         /// <summary>
-        /// The barcode containter content
+        /// Product (material) code
         /// </summary>
         [JsonMember(Name = "b")]
-        public string Code { get; set; }
+        public String Code { get; set; }
 
         /// <summary>
-        /// The description of the container content
+        /// External optional description
         /// </summary>
         [JsonMember(Name = "d")]
-        public string Description { get; set; }
+        public String Description { get; set; }
 
         /// <summary>
-        /// Additinal data
+        /// Optional data related to the container.
+        /// Made available for use in external systems, not directly used by Renmedor device
         /// </summary>
         [JsonMember(Name = "v")]
-        public string Data { get; set; }
+        public String Data { get; set; }
 
-        /// <summary>
-        /// The storage format container descriptor.
-        /// </summary>
         [JsonMember(Name = "t")]
-        public string Type { get; set; }
+        public String Type { get; set; }
 
         /// <inheritdoc />
         public override string ToString()

@@ -5,12 +5,7 @@ namespace SymeRo.AutoMAG.API.Types
 {
 	public partial class HttpLogEntry
 	{
-		public virtual string Url { get; set; }
 
 		public virtual string Request { get; set; }
-
-		public virtual string Response { get; set; }
-
-		public virtual long Duration { get; set; }
 	}
 }

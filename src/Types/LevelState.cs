@@ -18,11 +18,9 @@ namespace SymeRo.AutoMAG.API.Types
     [DataContract, DebuggerDisplay("Level: {Level};")]
     public class LevelState : ICloneable<LevelState>
     {
-        /// <summary>
-        /// Strongly typed clone.
-        /// </summary>
-        /// <returns></returns>
-        public LevelState CloneTyped() => (this as ICloneable).Clone() as LevelState;
+
+        // method, because we can't change an automatic property to a function or similar required by the interface
+        public LevelState CloneTyped() { return (this as System.ICloneable).Clone() as LevelState; }
 
         #region ICloneable implementations
         /// <summary>

@@ -9,29 +9,7 @@ namespace SymeRo.AutoMAG.API.Types
 {
 	[DataContract]
 	[System.Diagnostics.DebuggerDisplay("B:{BlockId};L={Level};S={Span};P:{Position};C:{Id};A:{Available}")]
-	public class RackContent : RackPosition
+	public partial class RackContent : RackPosition
 	{
-		[DataMember]
-		public virtual string Id { get; set; }
-
-		[DataMember]
-		public virtual string Code { get; set; }
-
-		[DataMember]
-		public virtual string Description { get; set; }
-
-		[DataMember]
-		public virtual string Data { get; set; }
-
-		[DataMember]
-		public virtual string Type { get; set; }
-
-		[DataMember]
-		public virtual bool Available { get; set; }
-
-		public Container ToContainer()
-		{
-			return new Container(this);
-		}
 	}
 }

@@ -8,32 +8,16 @@ namespace SymeRo.AutoMAG.API.Types
 {
 	[DataContract]
 	[System.Diagnostics.DebuggerDisplay("R:{RackId};B:{BlockId};L:{Level};S:{Span};P:{Position}")]
-	public class RackPosition : ICloneable
+	public partial class RackPosition : ICloneable
 	{
 		[DataMember]
 		public virtual string RackId { get; set; }
 
 		[DataMember]
-		public virtual int Level { get; set; }
-
-		[DataMember]
 		public virtual int Span { get; set; }
 
 		[DataMember]
-		public virtual int? Position { get; set; }
-
-		[DataMember]
 		public virtual string BlockId { get; set; }
-
-		public override string ToString()
-		{
-			return $"R:{RackId};B:{BlockId};L:{Level};S:{Span};P:{Position}";
-		}
-
-		public RackPosition CloneTyped()
-		{
-			return ((ICloneable)this).Clone() as RackPosition;
-		}
 
 		/// <summary>
 		/// The returned Address counts as a rack address only when RackId and BlockId are set and

@@ -26,7 +26,7 @@ namespace SymeRo.AutoMAG.API.Types
     /// </summary>
     [DataContract]
     [DebuggerDisplay("Rack: {Id};")]
-    public class RackState : ICloneable<RackState>
+    public partial class RackState : ICloneable<RackState>
     {
         /// <summary>
         /// Matches Rack.Id; every Address-based method compares it with address.RackId before doing
@@ -43,23 +43,6 @@ namespace SymeRo.AutoMAG.API.Types
         [JsonMember(Name = "b")]
         [DataMember]
         public BlockState[] Blocks { get; set; }
-
-        /// <summary>
-        /// Finds a block state by id. The flag decides what happens on a miss: true throws
-        /// AutoMAGException, false returns null.
-        /// </summary>
-        [JsonIgnore]
-        public BlockState this[string id, bool tex = true]
-        {
-            get
-            {
-                // FirstOrDefault means duplicate block ids resolve to the first one in the array.
-                var x = Blocks.FirstOrDefault(blk => blk.Id == id);
-                if (x == null && tex)
-                    throw new AutoMAGException("Block {0} does not exist.", id);
-                return x;
-            }
-        }
 
         /// <summary>
         /// Resolves an Address to a bin state. Unlike the string indexer, the throw flag defaults
@@ -129,15 +112,6 @@ namespace SymeRo.AutoMAG.API.Types
                         }).ToArray()
                 }).ToArray()
             };
-        }
-
-        /// <summary>
-        /// Searches every bin of the state for a container with this id. It ignores rails and
-        /// enabled flags, so a container buried between others still counts as in stock.
-        /// </summary>
-        public bool IsInStock(Rack rd, string id)
-        {
-            return Blocks.Any(bl => bl.Levels.Any(l => l.Bins.Any(b => b.Containers.Any(c => c.Id == id))));
         }
 
         /// <summary>
@@ -329,30 +303,6 @@ namespace SymeRo.AutoMAG.API.Types
             return IsEmpty(rd, address.Level, address.Span, address.BlockId);
         }
 
-        /// <summary>
-        /// A missing block, level or bin counts as not empty, so false here doesn't prove a
-        /// container is present.
-        /// </summary>
-        public bool IsEmpty(Rack rd, int l, int b, string blockId)
-        {
-            rd.ChainBlocksAndRails();
-            var block = rd[blockId];
-            if (block == null) return false;
-            var blockState = this[block.Id, false];
-            if (blockState == null) return false;
-            var levelState = blockState[l, false];
-            if (levelState == null) return false;
-            var binState = levelState[b, false];
-            if (binState == null) return false;
-            // A bin whose containers all have empty ids counts as empty. For example, one entry
-            // with Id "" gives true.
-            if (binState.Containers != null && binState.Containers.Any())
-            {
-                return binState.Containers.All(x => string.IsNullOrEmpty(x.Id));
-            }
-            return true;
-        }
-
         public bool IsFull(Rack rd, Address address)
         {
             if (rd.Id != address.RackId)
@@ -402,47 +352,6 @@ namespace SymeRo.AutoMAG.API.Types
         }
 
         /// <summary>
-        /// Checks one position of a bin. A missing block, level or bin gives false, but a position
-        /// with no container or a container with an empty id gives true.
-        /// </summary>
-        public bool IsEmpty(Rack rd, int l, int b, string blockId, int position)
-        {
-            rd.ChainBlocksAndRails();
-            var block = rd[blockId];
-            if (block == null) return false;
-            var blockState = this[block.Id, false];
-            if (blockState == null) return false;
-            var levelState = blockState[l, false];
-            if (levelState == null) return false;
-            var binState = levelState[b, false];
-            if (binState == null) return false;
-
-            var c = binState[position];
-            if (c == null || string.IsNullOrEmpty(c.Id)) return true;
-            return false;
-        }
-
-        /// <summary>
-        /// Finds the rail carrying the lift and defers to CanGet with that rail; an unknown lift
-        /// gives false.
-        /// </summary>
-        public bool CanGetLift(Rack rd, int l, int b, string blockId, int? d, string liftId)
-        {
-            rd.ChainBlocksAndRails();
-            foreach (var rail in rd.Rails)
-            {
-                foreach (var lift in rail.Lifts)
-                {
-                    if (lift.Id == liftId)
-                    {
-                        return CanGet(rd, l, b, blockId, d, rail.Id);
-                    }
-                }
-            }
-            return false;
-        }
-
-        /// <summary>
         /// Passes the address position as d, so the container at that position must be the one
         /// reachable from the chosen end.
         /// </summary>
@@ -459,107 +368,6 @@ namespace SymeRo.AutoMAG.API.Types
         {
             string _;
             return CanGetDetails(rd, l, b, blockId, d, railId, out _);
-        }
-        /// <summary>
-        /// Runs the same lookup and enabled checks as CanStoreDetails, without the blocked check,
-        /// then decides whether a container can be taken from the bin.
-        /// </summary>
-        public bool CanGetDetails(Rack rd, int l, int b, string blockId, int? d, string railId, out string message)
-        {
-            rd.ChainBlocksAndRails();
-            if (!rd.Enabled)
-            {
-                message = "Rack '" + rd.Id + "' is disabled.";
-                return false;
-            }
-            var block = rd[blockId];
-            if (block == null || !block.Enabled)
-            {
-                message = "Block '" + block?.Id + "' in rack '" + rd.Id + "' is disabled.";
-                return false;
-            }
-            var blockState = this[block.Id, false];
-            if (blockState == null)
-            {
-                message = "Block state '" + block?.Id + "' in rack '" + rd.Id + "' is null.";
-                return false;
-            }
-            var levelState = blockState[l, false];
-            if (levelState == null)
-            {
-                message = $"Level state '{l}' in block '{block?.Id}' in rack '{rd.Id}' is null.";
-                return false;
-            }
-            var level = block[l];
-            if (level == null || !level.Enabled)
-            {
-                message = $"Level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is disabled.";
-                return false;
-            }
-            var bin = level[b];
-            if (bin == null || !bin.Enabled)
-            {
-                message = $"Bin '{b}' in level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is disabled.";
-                return false;
-            }
-            var binState = levelState[b, false];
-            if (binState == null)
-            {
-                message = $"Bin state '{b}' in level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is null.";
-                return false;
-            }
-            // Only containers with a non-empty id count. A bin holding just placeholders falls
-            // through to the failure message.
-            if (binState.Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Any())
-            {
-                if (block.LowRail != null && block.LowRail.CanGet)
-                {
-                    // Unlike CanStoreDetails, an empty railId and a matching enabled rail are
-                    // tested in one condition here.
-                    if (string.IsNullOrEmpty(railId) || (block.LowRail.Id == railId && block.LowRail.Enabled))
-                    {
-                        if (!d.HasValue)
-                        {
-                            message = $"Bin '{b}' in level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is good to go without position on low.";
-                            return true;
-                        }
-                        else
-                        {
-                            // With d given, it must equal the position of the container
-                            // FirstContainer(false) returns. For example, if that container is at
-                            // 2 and d is 3, the low side fails and the high side is tried.
-                            if (binState.FirstContainer(false).Position == d.Value)
-                            {
-                                message = $"Bin '{b}' in level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is good to go with position '{d.Value}' on low.";
-                                return true;
-                            }
-                        }
-                    }
-                }
-                if (block.HighRail != null && block.HighRail.CanGet)
-                {
-                    if (string.IsNullOrEmpty(railId) || (block.HighRail.Id == railId && block.HighRail.Enabled))
-                    {
-                        if (!d.HasValue)
-                        {
-                            message = $"Bin '{b}' in level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is good to go without position on high.";
-                            return true;
-                        }
-                        else
-                        {
-                            // The high side compares d with the position of the container
-                            // LastContainer(false) returns.
-                            if (binState.LastContainer(false).Position == d.Value)
-                            {
-                                message = $"Bin '{b}' in level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is good to go with position '{d.Value}' on high.";
-                                return true;
-                            }
-                        }
-                    }
-                }
-            }
-            message = $"Bin '{b}' in level '{l}' in block '{block?.Id}' in rack '{rd.Id}' is unable to get container.";
-            return false;
         }
 
         /// <summary>
@@ -620,41 +428,6 @@ namespace SymeRo.AutoMAG.API.Types
             if (cont == null)
                 return null;
             return cont.Id;
-        }
-
-        /// <summary>
-        /// Same lookup as GetContainerId by position, returning the container itself.
-        /// </summary>
-        public Container GetContainer(Rack rd, int l, int b, string blockId, int d)
-        {
-            rd.ChainBlocksAndRails();
-            return this[blockId, true]
-                [l, true]
-                [b, true]
-                [d];
-        }
-
-        /// <summary>
-        /// Returns the container at the end the address rail serves: the first for the low rail,
-        /// the last for the high rail. A rail id that matches neither gives null.
-        /// </summary>
-        public Container GetContainer(Rack rd, Address address)
-        {
-            if (rd.Id != address.RackId) throw new ArgumentException("Rack id mismatch.");
-            rd.ChainBlocksAndRails();
-            var block = rd[address.BlockId];
-            var bin = this[block.Id, true][address.Level, true][address.Span, true];
-            Container res = null;
-            if (block.LowRail != null && block.LowRail.Id == address.RailId)
-            {
-                res = bin.FirstContainer(false);
-            }
-            else
-            if (block.HighRail != null && block.HighRail.Id == address.RailId)
-            {
-                res = bin.LastContainer(false);
-            }
-            return res;
         }
 
         /// <summary>
@@ -733,13 +506,6 @@ namespace SymeRo.AutoMAG.API.Types
             return null;
         }
 
-        public string GetContainerIdLift(Rack rd, int l, int b, string blockId, string liftId)
-        {
-            var container = GetContainerLift(rd, l, b, blockId, liftId);
-            if (container == null) return null;
-            return container.Id;
-        }
-
         /// <summary>
         /// Returns the bin's first container regardless of rails or enabled flags.
         /// </summary>
@@ -749,21 +515,6 @@ namespace SymeRo.AutoMAG.API.Types
             rd.ChainBlocksAndRails();
             var bin = this[address.BlockId, true][address.Level, true][address.Span, true];
             return bin.FirstContainer(false);
-        }
-
-        public Container FirstContainer(Rack rd, int l, int b, string blockId)
-        {
-            rd.ChainBlocksAndRails();
-            var bin = this[blockId, true][l, true][b, true];
-            return bin.FirstContainer(false);
-        }
-
-        public Container LastContainer(Rack rd, Address address)
-        {
-            if (rd.Id != address.RackId) throw new ArgumentException("Rack id mismatch.");
-            rd.ChainBlocksAndRails();
-            var bin = this[address.BlockId, true][address.Level, true][address.Span, true];
-            return bin.LastContainer(false);
         }
 
         /// <summary>
@@ -789,171 +540,6 @@ namespace SymeRo.AutoMAG.API.Types
             return false;
         }
 
-        public bool IsMixed(Rack rd, string blockId)
-        {
-            rd.ChainBlocksAndRails();
-            return this[blockId, true].IsMixed();
-        }
-
-        public bool IsMixed(Rack rd, int l, string blockId)
-        {
-            rd.ChainBlocksAndRails();
-            return this[blockId, true][l, true].IsMixed();
-        }
-
-        public bool IsMixed(Rack rd, int l, int b, string blockId)
-        {
-            rd.ChainBlocksAndRails();
-            return this[blockId, true][l, true][b, true].IsMixed();
-        }
-
-        /// <summary>
-        /// Loads stored content into this state. Only rows for this rack that carry a position are
-        /// used, and each one is placed at its exact position with overflow allowed.
-        /// </summary>
-        public bool ApplyState(Rack r, IEnumerable<RackContent> content, bool reblock = true)
-        {
-            foreach (var rc in content.Where(x => x.Position.HasValue && x.RackId == r.Id))
-            {
-                // The first row that fails to add stops the load and returns false. Rows added
-                // before it stay in the state.
-                if (!Add(r, rc.Level, rc.Span, rc.BlockId, new Container { Id = rc.Id, Data = rc.Data, Code = rc.Code, Type = rc.Type, Description = rc.Description }, rc.Position.GetValueOrDefault(-1), null, true)) return false;
-            }
-            // Re-applies channel blocks after loading. Each blocked bin is unblocked, then blocked
-            // again at its first end when UnblockChannel returns 1, and at its last end otherwise.
-            if (reblock)
-            {
-                foreach (var block in Blocks)
-                    foreach (var level in block.Levels)
-                        foreach (var b in level.Bins)
-                            if (b.IsBlocked())
-                                if (b.UnblockChannel() == 1)
-                                    b.BlockChannelFirst();
-                                else
-                                    b.BlockChannelLast();
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Applies moves in sequence. The first failure returns false, and the moves before it stay
-        /// applied.
-        /// </summary>
-        public bool ApplyState(Rack r, IEnumerable<AlgorithmMove> moves)
-        {
-            foreach (var move in moves)
-            {
-                if (!ApplyState(r, move)) return false;
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Applies one planned move in two phases. The first phase removes from the source for
-        /// Load, Unload and TransferBetweenRacks; the second adds at the destination for
-        /// Load, Reorganize and TransferBetweenRacks. Other task types change nothing and return
-        /// true.
-        /// </summary>
-        public bool ApplyState(Rack r, AlgorithmMove move)
-        {
-            Container spread = null;
-            switch (move.TaskType)
-            {
-                case TransportTaskType.Load:
-                case TransportTaskType.Unload:
-                    // The container is read before removal, because once it is removed that end of
-                    // the bin no longer holds it. A source ElementId is treated as a lift id;
-                    // otherwise the source RailId picks the end.
-                    spread = !string.IsNullOrEmpty(move.Source.ElementId) ?
-                        GetContainerLift(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.ElementId) :
-                        GetContainer(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.RailId);
-                    if (
-                        !(string.IsNullOrEmpty(move.Source.ElementId) ?
-                        Remove(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.RailId) :
-                        RemoveLift(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.ElementId))
-                        )
-                    {
-                        return false;
-                    }
-                    break;
-                case TransportTaskType.TransferBetweenRacks:
-                    // When this rack is not the transfer's source, the move returns true at once
-                    // and this rack is left unchanged.
-                    if (r.Id != move.Source.RackId)
-                    {
-                        return true;
-                    }
-                    spread = !string.IsNullOrEmpty(move.Source.ElementId) ?
-                        GetContainerLift(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.ElementId) :
-                        GetContainer(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.RailId);
-
-                    if (
-                    !(string.IsNullOrEmpty(move.Source.ElementId) ?
-                    Remove(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.RailId) :
-                    RemoveLift(r, move.Source.Level, move.Source.Span, move.Source.BlockId, move.Source.ElementId)))
-                    {
-                        return false;
-                    }
-                    break;
-                default:
-                    break;
-            }
-            // A container taken from a source bin is added as a clone rather than as the object
-            // read from that bin. When nothing was removed, as for Load, the container carried by
-            // the move is placed instead.
-            if (spread != null)
-            {
-                spread = spread.CloneTyped();
-            }
-            else
-            {
-                spread = move.Container;
-            }
-            switch (move.TaskType)
-            {
-                case TransportTaskType.Load:
-                case TransportTaskType.Reorganize:
-                    // The end of the destination bin is chosen with the source's RailId, or the
-                    // source's ElementId when the destination has an ElementId.
-                    if (!(string.IsNullOrEmpty(move.Destination.ElementId) ?
-                        Add(r, move.Destination.Level, move.Destination.Span, move.Destination.BlockId, spread, move.Source.RailId) :
-                        AddLift(r, move.Destination.Level, move.Destination.Span, move.Destination.BlockId, spread, move.Source.ElementId)))
-                    {
-                        return false;
-                    }
-                    break;
-                case TransportTaskType.TransferBetweenRacks:
-                    // The add phase of a transfer runs only when the destination is this rack.
-                    if (r.Id == move.Destination.RackId)
-                    {
-                        if (!(string.IsNullOrEmpty(move.Destination.ElementId) ?
-                        Add(r, move.Destination.Level, move.Destination.Span, move.Destination.BlockId, spread, move.Source.RailId) :
-                        AddLift(r, move.Destination.Level, move.Destination.Span, move.Destination.BlockId, spread, move.Source.ElementId)))
-                        {
-                            return false;
-                        }
-                    }
-                    break;
-                default:
-                    break;
-            }
-
-            return true;
-        }
-
-        /// <summary>
-        /// Places a container at an exact position p, bypassing rail logic; the bin's Add decides
-        /// whether the position is accepted. Block, level and bin lookups throw when missing.
-        /// </summary>
-        internal bool Add(Rack rd, int l, int b, string blockId, Container container, int p, Guid? tid = null, bool allowOverflow = false)
-        {
-            rd.ChainBlocksAndRails();
-            return this[blockId, true]
-                [l, true]
-                [b, true]
-                .Add(container, p, allowOverflow);
-        }
-
         /// <summary>
         /// Adds at the end the address rail serves: first for the low rail, last for the high rail.
         /// A rail that matches neither side gives false without touching the bin.
@@ -976,25 +562,6 @@ namespace SymeRo.AutoMAG.API.Types
         }
 
         /// <summary>
-        /// Positional form of the rail-based add; the rack id is not checked here.
-        /// </summary>
-        public bool Add(Rack rd, int l, int b, string blockId, Container container, string railId, Guid? tid = null, bool allowOverflow = false)
-        {
-            rd.ChainBlocksAndRails();
-            var block = rd[blockId];
-            var bin = this[block.Id, true][l, true][b, true];
-            if (block.LowRail != null && block.LowRail.Id == railId)
-            {
-                return bin.AddFirst(container, allowOverflow);
-            }
-            else if (block.HighRail != null && block.HighRail.Id == railId)
-            {
-                return bin.AddLast(container, allowOverflow);
-            }
-            return false;
-        }
-
-        /// <summary>
         /// Maps the lift to its rail and adds at that rail's end. allowOverflow is not passed on,
         /// so it stays false.
         /// </summary>
@@ -1010,57 +577,6 @@ namespace SymeRo.AutoMAG.API.Types
                         return Add(rd, l, b, blockId, container, rail.Id, tid);
                     }
                 }
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// Blocks the bin channel at the end the rail serves. An unmatched rail gives false.
-        /// </summary>
-        public bool BlockChannel(Rack rd, int l, int b, string blockId, string railId)
-        {
-            rd.ChainBlocksAndRails();
-            var block = rd[blockId];
-            var bin = this[block.Id, true][l, true][b, true];
-
-            if (block.LowRail != null && block.LowRail.Id == railId)
-            {
-                return bin.BlockChannelFirst();
-            }
-            else if (block.HighRail != null && block.HighRail.Id == railId)
-            {
-                return bin.BlockChannelLast();
-            }
-
-            return false;
-        }
-
-        /// <summary>
-        /// Removes whatever sits at position p. It uses no definition and no rail, and the bin's
-        /// Remove decides the result.
-        /// </summary>
-        public bool Remove(int l, int b, string blockId, int p, Guid? tid = null)
-        {
-            return this[blockId, true][l, true][b, true].Remove(p);
-        }
-
-        /// <summary>
-        /// Removes from the end the address rail serves. An unmatched rail gives false.
-        /// </summary>
-        public bool Remove(Rack rd, Address address, Guid? tid = null)
-        {
-            if (rd.Id != address.RackId) throw new ArgumentException("Rack id mismatch.");
-            rd.ChainBlocksAndRails();
-            var block = rd[address.BlockId];
-            var bin = this[block.Id, true][address.Level, true][address.Span, true];
-            if (block.LowRail != null && block.LowRail.Id == address.RailId)
-            {
-                return bin.RemoveFirst();
-            }
-            else
-            if (block.HighRail != null && block.HighRail.Id == address.RailId)
-            {
-                return bin.RemoveLast();
             }
             return false;
         }
@@ -1153,83 +669,6 @@ namespace SymeRo.AutoMAG.API.Types
         }
 
         /// <summary>
-        /// The same rows as GetContent, keeping only those flagged Available.
-        /// </summary>
-        public RackContent[] GetAvailableContent(Rack rd, string railId = null)
-        {
-            return GetContent(rd, railId).Where(x => x.Available).ToArray();
-        }
-
-        /// <summary>
-        /// Lists what changed from old to this state, judged per slot. A new or changed slot gives
-        /// the current row. An emptied slot gives a row with only its location and Available false.
-        /// An old state that is null or belongs to another rack gives an empty result.
-        /// </summary>
-        public RackContent[] Diff(Rack rd, RackState old, bool includeAvailable = true)
-        {
-            if (old == null || Id != old.Id) return Array.Empty<RackContent>();
-            // Both snapshots are flattened against the same definition with no rail filter, so
-            // Available reflects any rail.
-            var c = GetContent(rd); // new
-            var o = old.GetContent(rd); // old
-            // Keys are rack, block, level, span and position joined with dashes. ToDictionary
-            // throws if two containers share a slot in either snapshot.
-            var cdict = c.ToDictionary(x => string.Format("{0}-{1}-{2}-{3}-{4}", x.RackId, x.BlockId, x.Level, x.Span, x.Position), x => x);
-            var odict = o.ToDictionary(x => string.Format("{0}-{1}-{2}-{3}-{4}", x.RackId, x.BlockId, x.Level, x.Span, x.Position), x => x);
-            var l = new List<RackContent>();
-            // The union covers slots present in either snapshot.
-            foreach (var k in cdict.Keys.Union(odict.Keys))
-            {
-                cdict.TryGetValue(k, out var cdictv);
-                odict.TryGetValue(k, out var odictv);
-                if (cdictv != null && odictv == null)
-                {
-                    l.Add(cdictv);
-                    continue;
-                }
-                if (cdictv == null && odictv != null)
-                {
-                    l.Add(new RackContent
-                    {
-                        RackId = odictv.RackId,
-                        BlockId = odictv.BlockId,
-                        Level = odictv.Level,
-                        Span = odictv.Span,
-                        Position = odictv.Position,
-                        Available = false
-                    });
-                    continue;
-                }
-                if (cdictv != null)
-                {
-                    // Id must match exactly; for Code, Data, Description and Type a null equals an
-                    // empty string. Available counts only when includeAvailable is true.
-                    if (cdictv.Id == odictv.Id
-                        && (cdictv.Code ?? string.Empty) == (odictv.Code ?? string.Empty)
-                        && (cdictv.Data ?? string.Empty) == (odictv.Data ?? string.Empty)
-                        && (cdictv.Description ?? string.Empty) == (odictv.Description ?? string.Empty)
-                        && (cdictv.Type ?? string.Empty) == (odictv.Type ?? string.Empty)
-                        && (!includeAvailable || cdictv.Available == odictv.Available))
-                    {
-                        continue;
-                    }
-                    l.Add(cdictv);
-                }
-            }
-            return l.ToArray();
-        }
-
-        /// <summary>
-        /// Builds an empty state from the definition, then loads the content into it. state is set
-        /// even when loading fails, and then holds whatever rows were added before the failure.
-        /// </summary>
-        public static bool TryCreateFromRackContent(Rack rack, IEnumerable<RackContent> content, out RackState state, bool reblock = true)
-        {
-            state = CreateEmpty(rack);
-            return state.ApplyState(rack, content, reblock);
-        }
-
-        /// <summary>
         /// Copies Id and clones each block state, so changes to the copy's bins don't reach this
         /// state through the block objects.
         /// </summary>
@@ -1238,10 +677,5 @@ namespace SymeRo.AutoMAG.API.Types
             Id = Id,
             Blocks = Blocks.Select(x => x.CloneTyped()).ToArray()
         };
-
-        /// <summary>
-        /// Typed wrapper over the explicit ICloneable.Clone.
-        /// </summary>
-        public RackState CloneTyped() => (this as ICloneable).Clone() as RackState;
     }
 }

@@ -23,11 +23,13 @@ namespace SymeRo.AutoMAG.API.Types
         /// </summary>
         [DataMember]
         public virtual Container Container { get; set; }
-
-        [DataMember]
+        //
+        // Summary:
+        //     Address on which container is stored.
         public virtual Address Address { get; set; }
-
-        [DataMember]
+        //
+        // Summary:
+        //     Date and time of moving.
         public DateTime? Date { get; set; }
 
         /// <summary>

@@ -29,23 +29,17 @@ namespace SymeRo.AutoMAG.API.Types
         /// </summary>
         [DataMember]
         public DateTime? Date { get; set; }
-
-        /// <summary>
-        /// Object name of the service trace source.
-        /// </summary>
-        [DataMember]
+        //
+        // Summary:
+        //     Name (type) of object which create the event.
         public virtual string Object { get; set; }
-
-        /// <summary>
-        /// Trace message category.
-        /// </summary>
-        [DataMember]
+        //
+        // Summary:
+        //     Name of category for this event.
         public virtual string Category { get; set; }
-
-        /// <summary>
-        /// Trace message content.
-        /// </summary>
-        [DataMember]
+        //
+        // Summary:
+        //     Event message/text.
         public virtual string Message { get; set; }
     }
 

@@ -74,6 +74,24 @@ namespace SymeRo.AutoMAG.API.Tests
         }
 
         [Fact]
+        public void ReorganizeMoveEmptiesTheSource()
+        {
+            var rack = TestRacks.Simple();
+            var state = RackState.CreateEmpty(rack);
+            state.Add(rack, 1, 1, "B1", C("X"), "L1");
+
+            var reorganize = new AlgorithmMove
+            {
+                TaskType = TransportTaskType.Reorganize,
+                Source = new Address { RackId = "R1", BlockId = "B1", Level = 1, Span = 1, RailId = "L1" },
+                Destination = new Address { RackId = "R1", BlockId = "B2", Level = 2, Span = 3 }
+            };
+            Assert.True(state.ApplyState(rack, reorganize));
+            var moved = state.GetContent(rack).Single();
+            Assert.Equal(("X", "B2", 2, 3), (moved.Id, moved.BlockId, moved.Level, moved.Span));
+        }
+
+        [Fact]
         public void DiffAndCloneKeepStatesApart()
         {
             var rack = TestRacks.Simple();

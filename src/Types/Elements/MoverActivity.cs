@@ -17,38 +17,9 @@ namespace SymeRo.AutoMAG.API.Types.Elements {
     [XmlRoot("Mover", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
     [DataContract]
     [System.Diagnostics.DebuggerDisplay("Mover: {Id}: E:{Enabled}, A:{IsActive}, C:{TasksCount}, R: {ReportedNotActive};")]
-    public class MoverActivity : Mover {
-        [DataMember]
-        [XmlAttribute]
-        public DateTime LastActivity { get; set; } = DateTime.Now;
+    public partial class MoverActivity : Mover {
 
         public MoverActivity() {
-        }
-
-        public MoverActivity(Mover mover) {
-            Id = mover.Id;
-            SatelliteId = mover.SatelliteId;
-            Enabled = mover.Enabled;
-            MaxTasksCount = mover.MaxTasksCount;
-            // Builds a new array rather than sharing the source's, so reassigning its slots later
-            // leaves this copy alone; a null Levels or mover throws.
-            Levels = mover.Levels.Select(x => x).ToArray();
-        }
-
-        [DataMember]
-        [XmlAttribute]
-        public bool IsActive { get; set; }
-
-        [DataMember]
-        [XmlAttribute]
-        public bool ReportedNotActive { get; set; }
-
-        [DataMember]
-        [XmlAttribute]
-        public int TasksCount { get; set; }
-
-        public override string ToString() {
-            return $"Mover: {Id}: E:{Enabled}, A:{IsActive}, C:{TasksCount}, R: {ReportedNotActive}";
         }
     }
 }

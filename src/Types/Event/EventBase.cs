@@ -8,19 +8,11 @@ using System;
 
 namespace SymeRo.AutoMAG.API.Types.Event
 {
-    public class EventBase
+    public partial class EventBase
     {
         public virtual Guid Id { get; set; }
 
-        public virtual long AutoMAG_Task_Id { get; set; } = 0;
-
-        public virtual string RailId { get; set; }
-
-        public virtual int? IntValue1 { get; set; }
-
         public virtual int? IntValue2 { get; set; }
-
-        public virtual int? IntValue3 { get; set; }
 
         public virtual int? IntValue4 { get; set; }
 
@@ -31,18 +23,6 @@ namespace SymeRo.AutoMAG.API.Types.Event
         public virtual string StringValue2 { get; set; }
 
         public virtual string StringValue3 { get; set; }
-
-        public virtual string StringValue4 { get; set; }
-
-        public virtual string StringValue5 { get; set; }
-
-        public virtual EventState State { get; set; }
-
-        public virtual DateTime Date { get; set; }
-
-        public virtual int ErrorCode { get; set; }
-
-        public virtual string ErrorMessage { get; set; }
         /// <summary>
         /// Kept apart from the State, ErrorCode and ErrorMessage properties above; nothing here
         /// copies values between them.

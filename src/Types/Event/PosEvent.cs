@@ -31,7 +31,6 @@ namespace SymeRo.AutoMAG.API.Types.Event {
         /// </summary>
         [DataMember] public virtual string ElementId { get; set; }
         [DataMember] public virtual string BlockId { get; set; }
-        [DataMember] public virtual string ParentElementId { get; set; }
 
         /// <summary>
         /// Gets or sets the position of the element (lift, mover, sattelite, container) on the rail
@@ -43,17 +42,12 @@ namespace SymeRo.AutoMAG.API.Types.Event {
         /// </summary>
         [DataMember] public virtual double? Aux_Position { get; set; }
         [DataMember] public virtual DateTime Date { get; set; }
-        [DataMember] public virtual string ContainerId { get; set; }
-        [DataMember] public virtual string ContainerCode { get; set; }
         [DataMember] public virtual string ContainerType { get; set; }
-        [DataMember] public virtual string ContainerData { get; set; }
-        [DataMember] public virtual string ContainerDescription { get; set; }
         /// <summary>
         /// The internal task identifier is a nullable Guid, while ExtTaskId below is a free-form
         /// string.
         /// </summary>
         [DataMember] public virtual Guid? TaskId { get; set; }
         [DataMember] public virtual string ExtTaskId { get; set; }
-        [DataMember] public virtual int ElementState { get; set; }
     }
 }

@@ -18,18 +18,8 @@ namespace SymeRo.AutoMAG.API.Types.Structure
     [XmlType(Namespace = "https://schema.vendor.example/TPAMSettings.xsd")]
     [XmlRoot(ElementName = "Bin", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
     [DebuggerDisplay("Span: {Span} ({Alias});")]
-    public class Bin
+    public partial class Bin
     {
-        [DataMember]
-        [XmlAttribute]
-        public virtual int Span { get; set; }
-
-        /// <summary>
-        /// Written as the XML attribute "Depth", while Depths holds the list of depths per type.
-        /// </summary>
-        [DataMember]
-        [XmlAttribute(AttributeName = "Depth")]
-        public int DefaultDepth { get; set; }
 
         [DataMember]
         [XmlArray(ElementName = "Depths")]
@@ -75,9 +65,5 @@ namespace SymeRo.AutoMAG.API.Types.Structure
         [DataMember]
         [XmlAttribute]
         public virtual int Weight { get; set; } = 1000;
-
-        [DataMember]
-        [XmlAttribute]
-        public virtual string Data { get; set; }
     }
 }

@@ -15,25 +15,11 @@ namespace SymeRo.AutoMAG.API.Types.Structure
     [XmlType(Namespace = "https://schema.vendor.example/TPAMSettings.xsd")]
     [XmlRoot(ElementName = "Depth", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
     [DebuggerDisplay("ContainerType: {ContainerType}; ContainerType: {Depth};")]
-    public class BinDepth : ICloneable<BinDepth>, System.ICloneable
+    public partial class BinDepth : ICloneable<BinDepth>, System.ICloneable
     {
         public BinDepth()
         {
         }
-
-        /// <summary>
-        /// Copies only ContainerType and Depth, so the new object's Aliases stays null.
-        /// </summary>
-        public BinDepth(BinDepth bdd)
-        {
-            ContainerType = bdd.ContainerType;
-            Depth = bdd.Depth;
-        }
-
-        [JsonMember(Name = "ct")]
-        [DataMember]
-        [XmlAttribute]
-        public virtual string ContainerType { get; set; }
 
         [JsonMember(Name = "d")]
         [DataMember]

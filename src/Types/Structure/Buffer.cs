@@ -15,7 +15,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
     [XmlType(Namespace = "https://schema.vendor.example/TPAMSettings.xsd")]
     [XmlRoot(ElementName = "Buffer", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
     [DebuggerDisplay("Buffer: {Id}; Level: {Level};")]
-    public class Buffer
+    public partial class Buffer
     {
         [DataMember]
         [XmlAttribute]
@@ -28,9 +28,5 @@ namespace SymeRo.AutoMAG.API.Types.Structure
         [DataMember]
         [XmlAttribute]
         public int Level { get; set; }
-
-        [DataMember]
-        [XmlAttribute]
-        public virtual string Color { get; set; }
     }
 }

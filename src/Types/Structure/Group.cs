@@ -18,28 +18,11 @@ namespace SymeRo.AutoMAG.API.Types.Structure
     [XmlRoot(ElementName = "Group", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
     [DataContract]
     [DebuggerDisplay("Group: {Id};")]
-    public class Group
+    public partial class Group
     {
         [DataMember]
         [XmlAttribute]
         public string Id { get; set; }
-
-        [DataMember]
-        [XmlArray(ElementName = "Racks")]
-        [XmlArrayItem(ElementName = "Rack")]
-        public GroupRack[] Racks { get; set; }
-
-        /// <summary>
-        /// Carries only Id and the Group type, and not the member racks.
-        /// </summary>
-        public RackDesc ToDesc()
-        {
-            return new RackDesc
-            {
-                Id = Id,
-                Type = RackType.Group
-            };
-        }
     }
 
     public class GroupRack

@@ -29,7 +29,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 	[XmlRoot("Rack", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
 	[DataContract]
 	[DebuggerDisplay("Rack: {Id};")]
-	public class Rack
+	public partial class Rack
 	{
 		/// <summary>
 		/// Set to true at the end of a successful ChainBlocksAndRails pass, after which later calls
@@ -37,14 +37,6 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 		/// not linked again.
 		/// </summary>
 		bool _matchedUp;
-
-		[DataMember]
-		[XmlAttribute]
-		public bool Enabled { get; set; } = true;
-
-		[DataMember]
-		[XmlAttribute]
-		public RackType Type { get; set; } = RackType.AutoMAG;
 
 		/// <summary>
 		/// Starts with empty arrays, so the lookups return null instead of meeting a null array
@@ -869,20 +861,6 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 		}
 
 		/// <summary>
-		/// Changes points in place and returns the same list; Rotation._0 returns it untouched.
-		/// </summary>
-		private List<VectorMapElement> Rotate(List<VectorMapElement> listToRotate, Rotation rotation)
-		{
-			if (rotation == Rotation._0) return listToRotate;
-			foreach (var point in listToRotate)
-			{
-				RotatePoint(point, rotation);
-			}
-
-			return listToRotate;
-		}
-
-		/// <summary>
 		/// 180 and 270 degrees are applied as two and three quarter turns. Any other value leaves
 		/// the point as it is.
 		/// </summary>
@@ -906,19 +884,6 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 		}
 
 		/// <summary>
-		/// One quarter turn maps (x, y) to (y, −x) and keeps Z. Example: (2, 5) becomes (5, −2),
-		/// and a second turn gives (−2, −5).
-		/// </summary>
-		private void RotatePoint90(Vector3<StructureElement> pointToRotate)
-		{
-			var x = pointToRotate.X;
-			var y = pointToRotate.Y;
-
-			pointToRotate.X = y;
-			pointToRotate.Y = -x;
-		}
-
-		/// <summary>
 		/// Copies only Id, Type and Enabled; blocks and rails are not carried over.
 		/// </summary>
 		public RackDesc ToDesc()
@@ -929,121 +894,6 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 				Type = Type,
 				Enabled = Enabled
 			};
-		}
-
-		/// <summary>
-		/// Chooses rail and lift according to which of ElementId and RailId the address carries.
-		/// With a type, a lift qualifies when all of that type's bits are set in its Type; with no
-		/// type, the first lift wins.
-		/// </summary>
-		public (Rail Rail, Lift Lift) FindRailAndlift(Address address, LiftType? type = null)
-		{
-			// element contains info about lift/callspot
-			if (string.IsNullOrEmpty(address.ElementId) && string.IsNullOrEmpty(address.RailId))
-			{
-				// With neither id, a rack with exactly one rail answers from that rail whatever
-				// the address says. With several rails, only rack addresses are resolved, by the
-				// block's low rail first and then its high rail; all other cases reach the throw
-				// below.
-				if (Rails?.Length == 0)
-				{
-					throw new AutoMAGException("Rack doesn't have any rails defined.");
-				}
-				if (Rails?.Length == 1)
-				{
-					var rail = Rails[0];
-					var lift = type == null ? rail.Lifts.FirstOrDefault() : rail.Lifts.FirstOrDefault(x => (x.Type & type.Value) == type.Value);
-					if (lift != null)
-					{
-						return (rail, lift);
-					}
-					throw new AutoMAGException("No lifts found.");
-				}
-				if (address.Type == AddressType.Rack)
-				{
-					var block = this[address.BlockId];
-					if (block == null)
-					{
-						throw new AutoMAGException("Block not found, unable to find rail or lift.");
-					}
-					if (block.LowRail != null)
-					{
-						var lift = type == null ? block.LowRail.Lifts.FirstOrDefault() : block.LowRail.Lifts.FirstOrDefault(x => (x.Type & type.Value) == type.Value);
-						if (lift != null)
-						{
-							return (block.LowRail, lift);
-						}
-					}
-					if (block.HighRail != null)
-					{
-						var lift = type == null ? block.HighRail.Lifts.FirstOrDefault() : block.HighRail.Lifts.FirstOrDefault(x => (x.Type & type.Value) == type.Value);
-						if (lift != null)
-						{
-							return (block.HighRail, lift);
-						}
-					}
-				}
-				throw new AutoMAGException("No lifts found using block information.");
-			}
-			else if (!string.IsNullOrEmpty(address.ElementId) && !string.IsNullOrEmpty(address.RailId))
-			{
-				// With both ids, the named rail must exist, and GetLift resolves the element on
-				// it. The third argument, true, is passed only in this branch.
-				var rail = Rails?.FirstOrDefault(x => x.Id == address.RailId);
-				if (rail == null)
-				{
-					throw new AutoMAGException("Rail with id: '" + address.RailId + "' not found.");
-				}
-				var lift = rail.GetLift(address.ElementId, type, true);
-				return (rail, lift);
-			}
-			else if (!string.IsNullOrEmpty(address.RailId))
-			{
-				// With only a rail id, the first lift on that rail matching type is taken.
-				var rail = Rails?.FirstOrDefault(x => x.Id == address.RailId);
-				if (rail == null)
-				{
-					throw new AutoMAGException("Rail with id: '" + address.RailId + "' not found.");
-				}
-				var lift = type == null ? rail.Lifts.FirstOrDefault() : rail.Lifts.FirstOrDefault(x => (x.Type & type.Value) == type.Value);
-				if (lift != null)
-				{
-					return (rail, lift);
-				}
-				throw new AutoMAGException("No lifts found.");
-			}
-			else if (!string.IsNullOrEmpty(address.ElementId))
-			{
-				// With only an element id, rails are searched in order and the first whose GetLift
-				// returns a lift wins.
-				foreach (var lastRail in Rails)
-				{
-					var lift = lastRail.GetLift(address.ElementId, type);
-					if (lift != null)
-					{
-						return (lastRail, lift);
-					}
-				}
-				throw new AutoMAGException("Rail containing lift with id: '" + address.ElementId + "' not found.");
-			}
-			else
-			{
-				throw new AutoMAGException("No rail or lift found.");
-			}
-		}
-
-		/// <summary>
-		/// Both addresses must be rack addresses. Their blocks are found by id, and a missing block
-		/// reaches the overload below as null, which throws there.
-		/// </summary>
-		public Rail FindCommonRail(Address source, Address destination)
-		{
-			if (source.Type != AddressType.Rack || destination.Type != AddressType.Rack)
-			{
-				throw new AutoMAGException("Can't find common rail for non-rack addresses.");
-			}
-
-			return FindCommonRail(this[source.BlockId], this[destination.BlockId]);
 		}
 
 		/// <summary>
@@ -1121,13 +971,6 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 
 			throw new AutoMAGException("No common rail found.");
 		}
-
-		/// <summary>
-		/// GetLevel compares this value with Address.RackId before it looks at any block.
-		/// </summary>
-		[DataMember]
-		[XmlAttribute]
-		public string Id { get; set; }
 
 		/// <summary>
 		/// When true, both map builders mirror Y before rotating.

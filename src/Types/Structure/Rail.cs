@@ -24,7 +24,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
     [XmlInclude(typeof(Variants.Zikoo.ZikooRail))]
     [DataContract]
     [System.Diagnostics.DebuggerDisplay("Rail: {Id}; BlockA: {BlockA}; BlockB: {BlockB};")]
-    public class Rail : IMeasurable
+    public partial class Rail : IMeasurable
     {
         /// <summary>
         /// Both separators are accepted on read, but JoinBlockIds writes commas only, so "A1;A2" is
@@ -96,10 +96,6 @@ namespace SymeRo.AutoMAG.API.Types.Structure
             throw new AutoMAGException($"Multiple blocks found on rail '{Id}' side '{side}' for level '{level}' and span '{span}'.");
         }
 
-        [DataMember]
-        [XmlAttribute]
-        public string Id { get; set; }
-
         /// <summary>
         /// XML-only view of BlockA, hidden from JSON, data contracts and the editor. Reading "B1;
         /// B2,B3" sets BlockA to B1, B2, B3, each trimmed; an empty BlockA gives null, so the
@@ -163,40 +159,6 @@ namespace SymeRo.AutoMAG.API.Types.Structure
         [XmlArray(ElementName = "Lifts")]
         [XmlArrayItem(ElementName = "Lift")]
         public Lift[] Lifts { get; set; } = Array.Empty<Lift>();
-
-        [DataMember]
-        [XmlAttribute]
-        public virtual string Color { get; set; }
-
-        /// <summary>
-        /// Pass one matches an alias Id and pass two the lift's own Id, so an alias wins over
-        /// another lift's Id. The type filter needs every bit of type in the lift's Type: asking
-        /// for In accepts a lift typed In | Out. If nothing is found, the result is null, or
-        /// AutoMAGException when tex is true.
-        /// </summary>
-        public Lift GetLift(string id, LiftType? type = null, bool tex = false)
-        {
-            var lift = Lifts.FirstOrDefault(x =>
-            {
-                if (x.Aliases != null)
-                {
-                    return x.Aliases.Any(d => d.Id == id) && (!type.HasValue || ((x.Type & type.Value) == type.Value));
-                }
-
-                return false;
-            });
-            if (lift == null)
-            {
-                lift = Lifts.FirstOrDefault(x => x.Id == id && (!type.HasValue || ((x.Type & type.Value) == type.Value)));
-            }
-
-            if (lift == null && tex)
-            {
-                throw new AutoMAGException($"Lift with id: '{id}' not found.");
-            }
-
-            return lift;
-        }
 
         /// <summary>
         /// SingleOrDefault gives null when no mover matches and throws InvalidOperationException
@@ -288,6 +250,5 @@ namespace SymeRo.AutoMAG.API.Types.Structure
         /// same with In.
         /// </summary>
         public bool CanGet => Lifts.Any(l => (l.Type & LiftType.Out) == LiftType.Out);
-        public bool CanStore => Lifts.Any(l => (l.Type & LiftType.In) == LiftType.In);
     }
 }

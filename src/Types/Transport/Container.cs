@@ -9,32 +9,8 @@ namespace SymeRo.AutoMAG.API.Types.Transport
 {
     [DataContract]
     [System.Diagnostics.DebuggerDisplay("Position: {Position}; Container: {Id}; Code: {Code};")]
-    public class Container : System.ICloneable
+    public partial class Container : System.ICloneable
     {
-        public Container()
-        {
-        }
-
-        public Container(RackContent rc)
-        {
-            Id = rc.Id;
-            Code = rc.Code;
-            Data = rc.Data;
-            Description = rc.Description;
-            // A RackContent without a position gets -1 here.
-            Position = rc.Position ?? -1;
-            Type = rc.Type;
-        }
-
-        public Container(Types.Container c)
-        {
-            Id = c.Id;
-            Code = c.Code;
-            Data = c.Data;
-            Description = c.Description;
-            Position = c.Position;
-            Type = c.Type;
-        }
 
         [DataMember]
         public string Id { get; set; }
@@ -61,11 +37,6 @@ namespace SymeRo.AutoMAG.API.Types.Transport
         public object Clone()
         {
             return MemberwiseClone();
-        }
-
-        public override string ToString()
-        {
-            return $"ID: {Id}; Code: {Code}";
         }
     }
 }
