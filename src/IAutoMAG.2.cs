@@ -6,7 +6,6 @@ namespace SymeRo.AutoMAG.API;
 
 using SymeRo.AutoMAG.API.Enums;
 using SymeRo.AutoMAG.API.Types;
-using System.Linq;
 using Structure = SymeRo.AutoMAG.API.Types.Structure;
 using Transport = SymeRo.AutoMAG.API.Types.Transport;
 

@@ -18,8 +18,6 @@ using SymeRo.AutoMAG.API.Types.Elements;
 using SymeRo.AutoMAG.API.Types.Event;
 using SymeRo.AutoMAG.API.Types.Structure;
 using SymeRo.AutoMAG.API.Types.Structure.VectorMap;
-using Structure = SymeRo.AutoMAG.API.Types.Structure;
-using Transport = SymeRo.AutoMAG.API.Types.Transport;
 using SymeRo.AutoMAG.API.Types.Transport;
 // Operations carry the wire container; reorganization keeps the state container its repository stores.
 using Container = SymeRo.AutoMAG.API.Types.Transport.Container;

@@ -1,6 +1,5 @@
 using SymeRo.AutoMAG.API.Types.Structure.VectorMap;
 using System;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Emulator
 {

@@ -1,5 +1,4 @@
 using SymeRo.AutoMAG.API.Objects;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Emulator
 {

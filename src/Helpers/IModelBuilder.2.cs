@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Helpers
 {

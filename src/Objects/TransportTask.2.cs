@@ -5,7 +5,6 @@ using SymeRo.AutoMAG.API.Enums;
 using SymeRo.AutoMAG.API.Types;
 using SymeRo.AutoMAG.API.Objects;
 using SymeRo.AutoMAG.API.Attributes;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Objects {
     public partial class TransportTask {

@@ -4,7 +4,6 @@ using SymeRo.AutoMAG.API.Enums;
 using SymeRo.AutoMAG.API.Objects;
 using SymeRo.AutoMAG.API.Types;
 using SymeRo.AutoMAG.API.Types.Event;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Repositories
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SymeRo.AutoMAG.API.Objects;
 using SymeRo.AutoMAG.API.Types.Event;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Repositories
 {

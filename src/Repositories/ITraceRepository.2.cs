@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SymeRo.AutoMAG.API.Types;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Repositories
 {

@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Runtime.Serialization;
 using SymeRo.AutoMAG.API.Objects;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types {
     public partial class RackContent : RackPosition {

@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.Runtime.Serialization;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types {
     public partial class RackPosition : ICloneable {

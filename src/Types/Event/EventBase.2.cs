@@ -1,7 +1,6 @@
 using SymeRo.AutoMAG.API.Enums;
 
 using System;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types.Event
 {

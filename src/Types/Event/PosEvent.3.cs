@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.Serialization;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types.Event
 {

@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using SymeRo.AutoMAG.API.Attributes;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types.Structure;
 

@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types.Structure;
 

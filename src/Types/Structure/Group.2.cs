@@ -1,9 +1,7 @@
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using SymeRo.AutoMAG.API.Enums;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types.Structure;
 

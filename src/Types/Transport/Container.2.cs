@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using System.Linq;
 
 namespace SymeRo.AutoMAG.API.Types.Transport
 {
