@@ -19,9 +19,10 @@ Block NewBlock(string id, int order) => new Block
         Bins = Enumerable.Range(1, 3).Select(s => new Bin { Span = s, DefaultDepth = 3 }).ToArray()
     }).ToArray()
 };
-var rack = new Rack
+// Rack R2 is built the same, to receive a transfer between racks.
+Rack NewRack(string id) => new Rack
 {
-    Id = "R1",
+    Id = id,
     Blocks = new[] { NewBlock("B1", 1), NewBlock("B2", 2) },
     Rails = new[]
     {
@@ -33,6 +34,7 @@ var rack = new Rack
         }
     }
 };
+var rack = NewRack("R1");
 
 Console.WriteLine("== Structure");
 rack.ChainBlocksAndRails();
@@ -65,10 +67,27 @@ var moves = new[]
         TaskType = TransportTaskType.Reorganize,
         Source = new Address { RackId = "R1", BlockId = "B1", Level = 1, Span = 1, RailId = "L1" },
         Destination = new Address { RackId = "R1", BlockId = "B2", Level = 2, Span = 3 }
+    },
+    new AlgorithmMove
+    {
+        TaskType = TransportTaskType.Load,
+        Container = new Container { Id = "L9", Code = "L9-code", Type = "P" },
+        Source = new Address { RackId = "R1", RailId = "L1", ElementId = "LF1" },
+        Destination = new Address { RackId = "R1", BlockId = "B2", Level = 1, Span = 1, RailId = "L1" }
+    },
+    new AlgorithmMove
+    {
+        TaskType = TransportTaskType.TransferBetweenRacks,
+        Container = new Container { Id = "Y", Code = "Y-code", Type = "P" },
+        Source = new Address { RackId = "R1", BlockId = "B1", Level = 1, Span = 2, RailId = "L1" },
+        Destination = new Address { RackId = "R2", BlockId = "B2", Level = 2, Span = 2, RailId = "L1" }
     }
 };
-Console.WriteLine($"moves applied: {state.ApplyState(rack, moves)}");
-foreach (var c in state.GetContent(rack)) Console.WriteLine($"  {c.Id} at {c.BlockId}/{c.Level}/{c.Span}/{c.Position}");
+var rack2 = NewRack("R2");
+var state2 = RackState.CreateEmpty(rack2);
+// R2's state takes only the transfer, the move that reaches R2.
+Console.WriteLine($"moves applied: R1 {state.ApplyState(rack, moves)}, transfer to R2 {state2.ApplyState(rack2, moves[2])}");
+foreach (var c in state.GetContent(rack).Concat(state2.GetContent(rack2))) Console.WriteLine($"  {c.Id} at {c.RackId}/{c.BlockId}/{c.Level}/{c.Span}/{c.Position}");
 Console.WriteLine($"clone taken before the moves still holds {before.GetContent(rack).Length} containers, X in B1: {before.GetContent(rack).Any(c => c.Id == "X" && c.BlockId == "B1")}");
 
 Console.WriteLine("== A checked mistake");

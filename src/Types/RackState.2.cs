@@ -515,7 +515,7 @@ namespace SymeRo.AutoMAG.API.Types
             // Retrieve the container.
             switch (move.TaskType)
             {
-                case TransportTaskType.Load:
+                // A load's source is a lift or rail with no bin, so nothing is removed for it.
                 case TransportTaskType.Unload:
                 case TransportTaskType.Reorganize:
                     {
@@ -539,15 +539,20 @@ namespace SymeRo.AutoMAG.API.Types
                     }
                 // A transfer is handled by both racks: the source rack only removes and then
                 // returns true at the destination check, and the destination rack skips removal
-                // through the fall-through with no container found.
+                // and places the container carried by the move.
                 case TransportTaskType.TransferBetweenRacks:
                     {
-                        // Returning true here, not false, lets a list of moves continue when a
-                        // transfer does not touch this rack.
                         if (r.Id != move.Source.RackId)
                         {
-                            // This is not our rack.
-                            return true;
+                            // Returning true here, not false, lets a list of moves continue when a
+                            // transfer does not touch this rack.
+                            if (r.Id != move.Destination.RackId)
+                            {
+                                // This is not our rack.
+                                return true;
+                            }
+
+                            break;
                         }
 
                         c = string.IsNullOrEmpty(move.Source.ElementId) ?

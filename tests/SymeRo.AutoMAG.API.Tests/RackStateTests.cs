@@ -47,17 +47,17 @@ namespace SymeRo.AutoMAG.API.Tests
         }
 
         [Fact]
-        public void MovesApplyRemoveAtSourceAndAddAtDestination()
+        public void LoadPlacesTheCarriedContainerAndUnloadRemovesIt()
         {
             var rack = TestRacks.Simple();
             var state = RackState.CreateEmpty(rack);
-            state.Add(rack, 1, 1, "B1", C("X"), "L1");
 
             var load = new AlgorithmMove
             {
                 TaskType = TransportTaskType.Load,
-                Source = new Address { RackId = "R1", BlockId = "B1", Level = 1, Span = 1, RailId = "L1" },
-                Destination = new Address { RackId = "R1", BlockId = "B2", Level = 2, Span = 3 }
+                Container = C("X"),
+                Source = new Address { RackId = "R1", RailId = "L1", ElementId = "LF1" },
+                Destination = new Address { RackId = "R1", BlockId = "B2", Level = 2, Span = 3, RailId = "L1" }
             };
             Assert.True(state.ApplyState(rack, load));
             var moved = state.GetContent(rack).Single();
@@ -89,6 +89,35 @@ namespace SymeRo.AutoMAG.API.Tests
             Assert.True(state.ApplyState(rack, reorganize));
             var moved = state.GetContent(rack).Single();
             Assert.Equal(("X", "B2", 2, 3), (moved.Id, moved.BlockId, moved.Level, moved.Span));
+        }
+
+        [Fact]
+        public void TransferMoveLeavesSourceAndReachesDestinationRack()
+        {
+            var source = TestRacks.Simple();
+            var destination = TestRacks.Simple();
+            destination.Id = "R2";
+            var other = TestRacks.Simple();
+            other.Id = "R3";
+            var sourceState = RackState.CreateEmpty(source);
+            var destinationState = RackState.CreateEmpty(destination);
+            var otherState = RackState.CreateEmpty(other);
+            sourceState.Add(source, 1, 2, "B1", C("X"), "L1");
+
+            var transfer = new AlgorithmMove
+            {
+                TaskType = TransportTaskType.TransferBetweenRacks,
+                Container = C("X"),
+                Source = new Address { RackId = "R1", BlockId = "B1", Level = 1, Span = 2, RailId = "L1" },
+                Destination = new Address { RackId = "R2", BlockId = "B2", Level = 2, Span = 2, RailId = "L1" }
+            };
+            Assert.True(sourceState.ApplyState(source, transfer));
+            Assert.True(destinationState.ApplyState(destination, transfer));
+            Assert.True(otherState.ApplyState(other, transfer));
+            Assert.Empty(sourceState.GetContent(source));
+            Assert.Empty(otherState.GetContent(other));
+            var moved = destinationState.GetContent(destination).Single();
+            Assert.Equal(("X", "R2", "B2", 2, 2), (moved.Id, moved.RackId, moved.BlockId, moved.Level, moved.Span));
         }
 
         [Fact]
