@@ -544,14 +544,7 @@ namespace SymeRo.AutoMAG.API.Types
                     {
                         if (r.Id != move.Source.RackId)
                         {
-                            // Returning true here, not false, lets a list of moves continue when a
-                            // transfer does not touch this rack.
-                            if (r.Id != move.Destination.RackId)
-                            {
-                                // This is not our rack.
-                                return true;
-                            }
-
+                            // Not the source rack: nothing to remove.
                             break;
                         }
 
@@ -610,6 +603,8 @@ namespace SymeRo.AutoMAG.API.Types
                     }
                 case TransportTaskType.TransferBetweenRacks:
                     {
+                        // Returning true here, not false, lets a list of moves continue when a
+                        // transfer does not touch this rack.
                         if (r.Id != move.Destination.RackId)
                         {
                             // This is not our rack.
