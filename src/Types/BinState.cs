@@ -294,10 +294,11 @@ namespace SymeRo.AutoMAG.API.Types
             // Containers with an empty Id are ignored.
             Int32 position = Containers.Any(x => !string.IsNullOrEmpty(x.Id)) ? Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Min(x => x.Position) - 1 : CurrentDepth;
             // Position 0 or below means the front is exhausted. With allowOverflow the container
-            // is still stored there, and someBedOpened stays true.
+            // is still stored there, and false is returned as AddLast does.
             if (position <= 0)
             {
                 if (!allowOverflow) throw new Exceptions.AutoMAGException("Bin overflow.");
+                someBedOpened = false;
             }
 
             container.Position = position;
@@ -402,12 +403,12 @@ namespace SymeRo.AutoMAG.API.Types
         public bool BlockChannelFirst()
         {
             //assumptions
-            if(CurrentDepth == Containers.Count || Containers.Count == 0)
+            if(CurrentDepth <= Containers.Count || Containers.Count == 0)
                 return false;
 
             //reset positions
             var p = 1;
-            // An empty or exactly full bin is left alone and false returned. Otherwise the
+            // An empty, full or overflowing bin is left alone and false returned. Otherwise the
             // containers are renumbered 1..n in position order, closing any gaps, so all the free
             // slots end up at the high end.
             foreach (var c in Containers.OrderBy(x => x.Position).ToList())
@@ -458,7 +459,7 @@ namespace SymeRo.AutoMAG.API.Types
 
         public bool BlockChannelLast()
         {
-            if (CurrentDepth == Containers.Count || Containers.Count == 0) return false;
+            if (CurrentDepth <= Containers.Count || Containers.Count == 0) return false;
 
             Int32 position = CurrentDepth; // last container
             // Real containers are packed against CurrentDepth, and blockers count down from just

@@ -94,24 +94,28 @@ namespace SymeRo.AutoMAG.API.Types
         /// Container (pallet) ID
         /// </summary>
         [JsonMember(Name = "i")]
+        [DataMember]
         public String Id { get; set; }
 
         /// <summary>
         /// Container position on bin
         /// </summary>
         [JsonMember(Name = "p")]
+        [DataMember]
         public Int32 Position { get; set; }
 
         /// <summary>
         /// Product (material) code
         /// </summary>
         [JsonMember(Name = "b")]
+        [DataMember]
         public String Code { get; set; }
 
         /// <summary>
         /// External optional description
         /// </summary>
         [JsonMember(Name = "d")]
+        [DataMember]
         public String Description { get; set; }
 
         /// <summary>
@@ -119,9 +123,11 @@ namespace SymeRo.AutoMAG.API.Types
         /// Made available for use in external systems, not directly used by Renmedor device
         /// </summary>
         [JsonMember(Name = "v")]
+        [DataMember]
         public String Data { get; set; }
 
         [JsonMember(Name = "t")]
+        [DataMember]
         public String Type { get; set; }
 
         /// <inheritdoc />
@@ -163,8 +169,6 @@ namespace SymeRo.AutoMAG.API.Types
                 // Each step multiplies by 397 and XORs in the next field, with null fields as 0;
                 // unchecked makes the product wrap on overflow instead of throwing.
                 var hashCode = (this.Id != null ? this.Id.GetHashCode() : 0);
-                // Position takes part in the hash here.
-                hashCode = (hashCode * 397) ^ this.Position;
                 hashCode = (hashCode * 397) ^ (this.Code != null ? this.Code.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (this.Description != null ? this.Description.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (this.Data != null ? this.Data.GetHashCode() : 0);

@@ -63,10 +63,9 @@ namespace SymeRo.AutoMAG.API.Types
                         return null;
                 }
 
-                // The ?. chain stops at the first missing block or level and returns null when tex
-                // is false. The final span lookup always passes true, so it follows the bin
-                // indexer's own rule for a miss.
-                return this[address.BlockId, tex]?[address.Level, tex]?[address.Span, true];
+                // The ?. chain stops at the first missing block, level or span and returns null
+                // when tex is false.
+                return this[address.BlockId, tex]?[address.Level, tex]?[address.Span, tex];
             }
         }
 

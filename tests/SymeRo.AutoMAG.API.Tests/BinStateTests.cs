@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using SymeRo.AutoMAG.API.Types;
 using SymeRo.AutoMAG.API.Types.Structure;
 using Xunit;
@@ -34,6 +35,17 @@ namespace SymeRo.AutoMAG.API.Tests
             Assert.Equal("L", bin.LastContainer(false).Id);
             Assert.True(bin.IsFull);
             Assert.Throws<AutoMAGException>(() => bin.AddLast(new Container { Id = "X", Type = "P" }));
+        }
+
+        [Fact]
+        public void OverflowingBinIsNotPaddedWithBlockers()
+        {
+            var bin = Bin(2, "A", "B");
+            Assert.False(bin.AddLast(new Container { Id = "C", Type = "P" }, allowOverflow: true));
+            var padding = Task.Run(() => bin.BlockChannelLast() || bin.BlockChannelFirst());
+            Assert.True(padding.Wait(5000));
+            Assert.False(padding.Result);
+            Assert.Equal(3, bin.Containers.Count);
         }
 
         [Fact]

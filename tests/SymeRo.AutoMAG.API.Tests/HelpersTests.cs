@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using SymeRo.AutoMAG.API.Enums;
@@ -66,6 +69,13 @@ namespace SymeRo.AutoMAG.API.Tests
             Assert.Equal(-1, wire.Position);
             Container back = wire;
             Assert.Equal(new Container { Id = "X", Code = "C", Type = "P", Position = 5 }, back);
+            Assert.Single(new HashSet<Container> { back, new Container { Id = "X", Code = "C", Type = "P", Position = 5 } });
+            var serializer = new DataContractSerializer(typeof(Container));
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, back);
+            stream.Position = 0;
+            var read = (Container)serializer.ReadObject(stream);
+            Assert.Equal((back, -1), (read, read.Position));
         }
 
         [Fact]

@@ -149,6 +149,7 @@ namespace SymeRo.AutoMAG.API.Tests
             var ex = Assert.Throws<AutoMAGException>(() => state["B1"][9]);
             Assert.Equal("Level 9 does not exist in block B1", ex.Message);
             Assert.Null(state["B1"][9, false]);
+            Assert.Null(state[new Address { RackId = "R1", BlockId = "B1", Level = 1, Span = 9 }]);
         }
     }
 }
