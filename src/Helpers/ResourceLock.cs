@@ -24,8 +24,12 @@ namespace SymeRo.AutoMAG.API.Helpers {
             }
 
             _name = name;
-            _item = Locks.GetOrAdd(_name, _ => new LockItem());
-            Interlocked.Increment(ref _item.RefCount);
+            // Taking the entry and counting it is one step under the table lock, so Dispose
+            // cannot remove an entry that another thread has just taken.
+            lock (Locks) {
+                _item = Locks.GetOrAdd(_name, _ => new LockItem());
+                Interlocked.Increment(ref _item.RefCount);
+            }
             // Monitor ownership is per thread, so Dispose must run on the thread that constructed
             // the lock, or Monitor.Exit throws.
             Monitor.Enter(_item.SyncRoot);
@@ -43,9 +47,11 @@ namespace SymeRo.AutoMAG.API.Helpers {
             try {
                 Monitor.Exit(_item.SyncRoot);
             } finally {
-                if (Interlocked.Decrement(ref _item.RefCount) == 0) {
-                    LockItem removed;
-                    Locks.TryRemove(_name, out removed);
+                lock (Locks) {
+                    if (Interlocked.Decrement(ref _item.RefCount) == 0) {
+                        LockItem removed;
+                        Locks.TryRemove(_name, out removed);
+                    }
                 }
             }
         }
