@@ -8,7 +8,7 @@ using System.Runtime.Serialization;
 
 namespace SymeRo.AutoMAG.API.Types.Event {
     [DebuggerDisplay(
-        "Id: {RackId} / {RailId} / {ElementId}; Position: {Position}; Code: {ContainerCode};"
+        "Id: {Id}; State: {State}; Date: {Date};"
     )]
     [DataContract]
     public class TaskStateEvent {
