@@ -180,6 +180,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
             return value
                 .Split(BlockIdSeparators)
                 .Select(item => item.Trim())
+                .Where(item => item.Length > 0)
                 .ToArray();
         }
 
