@@ -142,16 +142,16 @@ namespace SymeRo.AutoMAG.API.Types
                     && block.LowRail != null && block.LowRail.CanGet
                     )
                     {
-                        // With no railId, reachability alone gives true. Otherwise the low rail
-                        // object's Equals with the given string decides the result.
-                        return railId == null || block.LowRail.Equals(railId);
+                        // With no railId, reachability alone gives true. Otherwise the low rail's
+                        // id must match it.
+                        return railId == null || block.LowRail.Id == railId;
                     }
                     else if (
                     bin.Containers.Where(x => x.Id == id && x.Position == bin.Containers.Max(y => y.Position)).FirstOrDefault() != null
                     && block.HighRail != null && block.HighRail.CanGet
                     )
                     {
-                        return railId == null || block.HighRail.Equals(railId);
+                        return railId == null || block.HighRail.Id == railId;
                     }
                 }
             }

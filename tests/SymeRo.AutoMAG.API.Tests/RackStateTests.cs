@@ -22,6 +22,7 @@ namespace SymeRo.AutoMAG.API.Tests
             // B1 lies on side A of L1, so L1 is its high rail and containers are stacked at the end.
             Assert.Equal("Y", state.GetContainer(rack, new Address { RackId = "R1", BlockId = "B1", Level = 1, Span = 2, RailId = "L1" }).Id);
             Assert.True(state.IsInStock(rack, "X"));
+            Assert.True(state.IsAvailable(rack, "Y", "L1"));
             Assert.Equal(1, state.GetSpaceLeft(rack, 1, 2, "B1", "L1"));
         }
 
