@@ -3,6 +3,7 @@ using SymeRo.AutoMAG.API.Addressing;
 using SymeRo.AutoMAG.API.Enums;
 using SymeRo.AutoMAG.API.Types;
 using SymeRo.AutoMAG.API.Types.Structure;
+using SymeRo.AutoMAG.API.Types.Structure.Variants.Zikoo;
 using SymeRo.AutoMAG.API.Types.Structure.VectorMap;
 using Xunit;
 
@@ -44,6 +45,10 @@ namespace SymeRo.AutoMAG.API.Tests
             // Each block takes its own three rows, and no two cells share a place.
             Assert.Equal(6, bins.Select(x => x.Y).Distinct().Count());
             Assert.Equal(36, bins.Select(x => (x.X, x.Y, x.Z)).Distinct().Count());
+
+            var zikoo = new Rack { Id = "Z", Rails = new Rail[] { new ZikooRail { Id = "ZR", ZikooLevels = new[] { new ZikooLvl { Level = 2 } },
+                ZikooLifts = new[] { new ZikooLift { Id = "ZL", Buffer = 1, Nodes = new ZikoLiftNode[0] } } } } };
+            Assert.Contains(zikoo.BuildVectorMap(), x => x.Element.Type == StructureType.Buffer && x.Element.BlockId == "ZL_2_0");
         }
 
         [Fact]

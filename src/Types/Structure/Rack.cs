@@ -731,7 +731,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 										BlockId = lift.Buffers?
 											.FirstOrDefault(bfr => bfr.Level == level.Level)
 											?.Id
-											?? $"{lift.Id}_{level}_{i}",
+											?? $"{lift.Id}_{level.Level}_{i}",
 										Level = level.Level,
 										Span = lift.Span,
 										Position = 0,
