@@ -4,9 +4,7 @@
  * Most logic sits in the bin. Its working depth comes from the type of its first container. Adds
  * at either end pick the next position from the occupied ones, lift any blocker entries that pad
  * the bin to that depth, then pad the same side again. Removals discard blockers met on the way,
- * empty a bin left holding only blockers and recompute the depth, while the other classes are
- * plain serialisable records for reorganisation requests, predicted states over time, paged trace
- * queries and transport task rows.
+ * empty a bin left holding only blockers and recompute the depth.
  */
 using SymeRo.AutoMAG.API.Types;
 using SymeRo.AutoMAG.API.Types.Structure;
@@ -19,8 +17,6 @@ using SymeRo.AutoMAG.API.Attributes;
 using System.Runtime.Serialization;
 using System.Diagnostics;
 using SymeRo.AutoMAG.API.Enums;
-
-using Exceptions = SymeRo.AutoMAG.API;
 
 namespace SymeRo.AutoMAG.API.Types
 {
@@ -273,7 +269,7 @@ namespace SymeRo.AutoMAG.API.Types
 
         public bool AddFirst(Container container, bool allowOverflow = false)
         {
-            bool someBedOpened = true;
+            bool withinDepth = true;
             SetCurrentDepth(container);
 
             Int32 unblocked = 0;
@@ -284,8 +280,8 @@ namespace SymeRo.AutoMAG.API.Types
                 if (IsBlocked()) unblocked = UnblockChannel();
                 if (Containers.Count >= CurrentDepth)
                 {
-                    if (!allowOverflow) throw new Exceptions.AutoMAGException("Bin is full.");
-                    someBedOpened = false;
+                    if (!allowOverflow) throw new AutoMAGException("Bin is full.");
+                    withinDepth = false;
                 }
             }
 
@@ -297,8 +293,8 @@ namespace SymeRo.AutoMAG.API.Types
             // is still stored there, and false is returned as AddLast does.
             if (position <= 0)
             {
-                if (!allowOverflow) throw new Exceptions.AutoMAGException("Bin overflow.");
-                someBedOpened = false;
+                if (!allowOverflow) throw new AutoMAGException("Bin overflow.");
+                withinDepth = false;
             }
 
             container.Position = position;
@@ -309,7 +305,7 @@ namespace SymeRo.AutoMAG.API.Types
             if (unblocked == 1) BlockChannelFirst();
             else if (unblocked == 2) BlockChannelLast();
 
-            return someBedOpened;
+            return withinDepth;
         }
 
         /// <summary>
@@ -320,7 +316,7 @@ namespace SymeRo.AutoMAG.API.Types
         /// <returns></returns>
         public bool AddLast(Container container, bool allowOverflow = false)
         {
-            var leftOK = true;
+            var withinDepth = true;
             var unblocked = 0;
             // Same depth and full-bin handling as AddFirst: blockers are lifted only when the
             // count has reached the depth, and a bin that stays full throws unless allowOverflow.
@@ -338,7 +334,7 @@ namespace SymeRo.AutoMAG.API.Types
                     if (!allowOverflow)
                         throw new AutoMAGException("Bin is full.");
                     //is overflow
-                    leftOK = false;
+                    withinDepth = false;
                 }
             }
 
@@ -353,7 +349,7 @@ namespace SymeRo.AutoMAG.API.Types
                 if (!allowOverflow)
                     throw new AutoMAGException("Bin overflow.");
 
-                leftOK = false;
+                withinDepth = false;
             }
 
             //set position
@@ -371,7 +367,7 @@ namespace SymeRo.AutoMAG.API.Types
                 BlockChannelLast();
 
             //all set
-            return leftOK;
+            return withinDepth;
         }
 
 
