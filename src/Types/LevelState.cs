@@ -67,11 +67,11 @@ namespace SymeRo.AutoMAG.API.Types
             {
                 // Matches on each bin's Span value, so b is a span number as stored, not an index
                 // into Bins.
-                var ls = Bins.FirstOrDefault(bs => bs.Span == b);
+                var binState = Bins.FirstOrDefault(bs => bs.Span == b);
                 // The block part of this message is filled in only when BlockId was stamped by the
                 // block indexer or copied by a clone.
-                if (ls == null && tex) throw new AutoMAGException("Bin {0} does not exist on level {1} of block {2}", b, Level, BlockId);
-                return ls;
+                if (binState == null && tex) throw new AutoMAGException("Bin {0} does not exist on level {1} of block {2}", b, Level, BlockId);
+                return binState;
             }
         }
 
@@ -79,6 +79,6 @@ namespace SymeRo.AutoMAG.API.Types
         /// Checks if the level has mixed containers.
         /// </summary>
         /// <returns></returns>
-        public bool IsMixed() => ((IEnumerable<BinState>)this.Bins).Any(x => x.IsMixed());
+        public bool IsMixed() => this.Bins.Any(x => x.IsMixed());
     }
 }
