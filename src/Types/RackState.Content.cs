@@ -42,7 +42,7 @@ namespace SymeRo.AutoMAG.API.Types
                 // of catching.
                 if (b == null && tex)
                 {
-                    throw new AutoMAGException("Block {0} does not exist.", new object[] { id });
+                    throw new AutoMAGException("Block {0} does not exist.", id);
                 }
 
                 return b;
@@ -826,10 +826,10 @@ namespace SymeRo.AutoMAG.API.Types
                     if (item1.Id != item2.Id) diff.Add(item1);
 
                     // Different External Code.
-                    else if ((item1.Code ?? new string(string.Empty)) != (item2.Code ?? new string(string.Empty))) diff.Add(item1);
-                    else if ((item1.Data ?? new string(string.Empty)) != (item2.Data ?? new string(string.Empty))) diff.Add(item1);
-                    else if ((item1.Description ?? new string(string.Empty)) != (item2.Description ?? new string(string.Empty))) diff.Add(item1);
-                    else if ((item1.Type ?? new string(string.Empty)) != (item2.Type ?? new string(string.Empty))) diff.Add(item1);
+                    else if ((item1.Code ?? string.Empty) != (item2.Code ?? string.Empty)) diff.Add(item1);
+                    else if ((item1.Data ?? string.Empty) != (item2.Data ?? string.Empty)) diff.Add(item1);
+                    else if ((item1.Description ?? string.Empty) != (item2.Description ?? string.Empty)) diff.Add(item1);
+                    else if ((item1.Type ?? string.Empty) != (item2.Type ?? string.Empty)) diff.Add(item1);
 
                     // Changed available without any other difference in id or position, this means a container got stuck or proceeded.
                     else if (includeAvailable && item1.Available != item2.Available) diff.Add(item1);

@@ -185,7 +185,6 @@ namespace SymeRo.AutoMAG.API.Types
         public bool CanStore(Rack rd, Container c, Address address)
         {
             if (rd.Id != address.RackId) throw new ArgumentException("Rack id mismatch.");
-            string _;
             return CanStoreDetails(rd, c, address.Level, address.Span, address.BlockId, address.RailId, out _);
         }
         /// <summary>
@@ -194,7 +193,6 @@ namespace SymeRo.AutoMAG.API.Types
         /// </summary>
         public bool CanStore(Rack rd, Container c, int l, int b, string blockId, string railId = null)
         {
-            string _;
             return CanStoreDetails(rd, c, l, b, blockId, railId, out _);
         }
         /// <summary>
@@ -357,7 +355,6 @@ namespace SymeRo.AutoMAG.API.Types
         public bool CanGet(Rack rd, Address address)
         {
             if (rd.Id != address.RackId) throw new ArgumentException("Rack id mismatch.");
-            string _;
             return CanGetDetails(rd, address.Level, address.Span, address.BlockId, address.Position, address.RailId, out _);
         }
         /// <summary>
@@ -365,7 +362,6 @@ namespace SymeRo.AutoMAG.API.Types
         /// </summary>
         public bool CanGet(Rack rd, int l, int b, string blockId, int? d = null, string railId = null)
         {
-            string _;
             return CanGetDetails(rd, l, b, blockId, d, railId, out _);
         }
 
