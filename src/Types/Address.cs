@@ -66,7 +66,7 @@ namespace SymeRo.AutoMAG.API.Types
 			foreach (string part in parts)
 			{
 				// Splits only at the first ':', so a value may itself contain colons.
-				string[] pair = part.Split(new char[1] { ':' }, 2);
+				string[] pair = part.Split(':', 2);
 				if (pair.Length < 2)
 				{
 					continue;
@@ -153,7 +153,7 @@ namespace SymeRo.AutoMAG.API.Types
 		/// </summary>
 		public string ToIdentityKey()
 		{
-			string[] parts = new string[9]
+			string[] parts = new string[]
 			{
 				RackId ?? string.Empty,
 				RailId ?? string.Empty,
