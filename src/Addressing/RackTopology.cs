@@ -34,7 +34,7 @@ namespace SymeRo.AutoMAG.API.Addressing
             _rails=Unique(rails,x=>x.Id,"rail");
             _blocks=Unique(blocks,x=>x.Id,"block");
             // Face i*2 is side A and i*2+1 is side B of rail i; each starts as its own root.
-            var parent=System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Range(0,rails.Length*2));
+            var parent=Enumerable.Range(0,rails.Length*2).ToArray();
             System.Func<int,int> find=null;
             // find returns the root and repoints every visited entry straight at it; union
             // attaches the right root under the left one.
