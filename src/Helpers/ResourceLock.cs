@@ -49,8 +49,7 @@ namespace SymeRo.AutoMAG.API.Helpers {
             } finally {
                 lock (Locks) {
                     if (Interlocked.Decrement(ref _item.RefCount) == 0) {
-                        LockItem removed;
-                        Locks.TryRemove(_name, out removed);
+                        Locks.TryRemove(_name, out _);
                     }
                 }
             }
