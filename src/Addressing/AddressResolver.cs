@@ -30,14 +30,14 @@ namespace SymeRo.AutoMAG.API.Addressing
         {
             if(address==null)
                 throw new AddressResolutionException("MFC address is null.");
-            var part=NormalizeRailId(address.RailId);
+            var railId=NormalizeRailId(address.RailId);
             // A face can gather blocks from several rails, so the coordinate is matched across all
             // of them; construction rejects two blocks of one face sharing a level and span, so
             // zero matches means no block holds it.
-            var matches=_topology.GetBlocks(part,address.Side).Where(block=>HasCoordinate(block,address.Level,address.Span)).ToArray();
+            var matches=_topology.GetBlocks(railId,address.Side).Where(block=>HasCoordinate(block,address.Level,address.Span)).ToArray();
             if(matches.Length!=1)
-                throw new AddressResolutionException(string.Format("Rack '{0}', rail '{1}', side '{2}': coordinate level {3}, span {4} resolves to {5} blocks.",RackId,part,address.Side,address.Level,address.Span,matches.Length));
-            return new Address{RackId=RackId,RailId=part,BlockId=matches[0].Id,Level=address.Level,Span=address.Span,Position=address.Position};
+                throw new AddressResolutionException(string.Format("Rack '{0}', rail '{1}', side '{2}': coordinate level {3}, span {4} resolves to {5} blocks.",RackId,railId,address.Side,address.Level,address.Span,matches.Length));
+            return new Address{RackId=RackId,RailId=railId,BlockId=matches[0].Id,Level=address.Level,Span=address.Span,Position=address.Position};
         }
         public MfcAddress ToMfc(Address address)
         {
@@ -46,14 +46,14 @@ namespace SymeRo.AutoMAG.API.Addressing
             // Ordinal comparison, so rack ids differing only in case are rejected.
             if(!string.Equals(address.RackId,RackId,System.StringComparison.Ordinal))
                 throw new AddressResolutionException("Address rack '"+address.RackId+"' does not match resolver rack '"+RackId+"'.");
-            var part=NormalizeRailId(address.RailId);
+            var railId=NormalizeRailId(address.RailId);
             // The side comes from which face of the rail lists the block; the incoming address
             // carries no side.
-            var side=GetSide(part,address.BlockId);
-            var block=_topology.GetBlocks(part,side).SingleOrDefault(x=>x.Id==address.BlockId);
+            var side=GetSide(railId,address.BlockId);
+            var block=_topology.GetBlocks(railId,side).SingleOrDefault(x=>x.Id==address.BlockId);
             if(block==null||!HasCoordinate(block,address.Level,address.Span))
-                throw new AddressResolutionException(string.Format("Block '{0}' does not define level {1}, span {2} on rail '{3}'.",address.BlockId,address.Level,address.Span,part));
-            return new MfcAddress{RailId=part,Side=side,Level=address.Level,Span=address.Span,Position=address.Position};
+                throw new AddressResolutionException(string.Format("Block '{0}' does not define level {1}, span {2} on rail '{3}'.",address.BlockId,address.Level,address.Span,railId));
+            return new MfcAddress{RailId=railId,Side=side,Level=address.Level,Span=address.Span,Position=address.Position};
         }
         public BlockSide GetSide(string railId,string blockId)
         {
@@ -72,8 +72,8 @@ namespace SymeRo.AutoMAG.API.Addressing
         {
             if(address==null)
                 throw new AddressResolutionException("Address is null.");
-            var part=NormalizeRailId(address.RailId);
-            return GetSide(part,address.BlockId);
+            var railId=NormalizeRailId(address.RailId);
+            return GetSide(railId,address.BlockId);
         }
         public IReadOnlyCollection<Block> GetBlocks(string railId,BlockSide side)
         {
