@@ -188,7 +188,7 @@ namespace SymeRo.AutoMAG.API.Addressing
         {
             // Accepts only the zero value and BlockSide.B; any other integer cast to BlockSide
             // throws before any lookup.
-            if(side!=0&&side!=BlockSide.B)
+            if(side!=BlockSide.A&&side!=BlockSide.B)
                 throw new AddressResolutionException(string.Format("Undefined block side value '{0}'.",(int)side));
         }
     }
