@@ -35,7 +35,7 @@ namespace SymeRo.AutoMAG.API.Types.Elements
       this.MaxTasksCount = mover.MaxTasksCount;
       // Copies into a new array so later changes to this Levels leave the source mover's array
       // untouched.
-      this.Levels = mover.Levels.Select(x => x).ToArray(  );
+      this.Levels = mover.Levels.ToArray();
     }
 
     [DataMember]
