@@ -42,8 +42,8 @@ namespace SymeRo.AutoMAG.API.Types.Structure
             {
                 // A null or empty Depths list counts as 0, so the result is never below DefaultDepth;
                 // with depths 800 and 1200 and DefaultDepth 1000 it gives 1200.
-                var depths_max = Depths?.Select(x => x.Depth).DefaultIfEmpty(0).Max() ?? 0;
-                return Math.Max(depths_max, DefaultDepth);
+                var largestDepth = Depths?.Select(x => x.Depth).DefaultIfEmpty(0).Max() ?? 0;
+                return Math.Max(largestDepth, DefaultDepth);
             }
         }
         [DataMember]

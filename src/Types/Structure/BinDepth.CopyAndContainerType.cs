@@ -10,10 +10,10 @@ public partial class BinDepth
     /// <summary>
     /// Copies only ContainerType and Depth; Aliases stay null in the new object.
     /// </summary>
-    public BinDepth(BinDepth bdd)
+    public BinDepth(BinDepth binDepth)
     {
-        ContainerType = bdd.ContainerType;
-        Depth = bdd.Depth;
+        ContainerType = binDepth.ContainerType;
+        Depth = binDepth.Depth;
     }
     
     /// <summary>
