@@ -115,13 +115,13 @@ public partial class Rack
 
                 if (block.HighRail != null)
                 {
-                    var liftFromHighLowRail = type == null
+                    var liftFromBlockHighRail = type == null
                         ? block.HighRail.Lifts.FirstOrDefault()
                         : block.HighRail.Lifts.FirstOrDefault(x => (x.Type & type.Value) == type.Value);
 
-                    if (liftFromHighLowRail != null)
+                    if (liftFromBlockHighRail != null)
                     {
-                        return (block.HighRail, liftFromHighLowRail);
+                        return (block.HighRail, liftFromBlockHighRail);
                     }
                 }
             }

@@ -363,13 +363,13 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 			foreach (var row in elementsMap)
 			{
 
-				if (row.Element is Block block1) //Skip rail, cause rail != structural element
+				if (row.Element is Block rowBlock) //Skip rail, cause rail != structural element
 				{
 					// Levels and spans run from the row's Position to its Size, inclusive. Missing
 					// levels or bins are skipped and leave gaps in the map.
 					for (int lvl = row.Position.Z; lvl <= row.Size.Z; lvl++)
 					{
-						var level = block1[lvl];
+						var level = rowBlock[lvl];
 						if (level != null)
 						{
 							for (int span = row.Position.X; span <= row.Size.X; span++)
@@ -379,7 +379,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 								{
 
 									// low block has depth from max to 1 (1 - near shuttle)
-									if (block1.LowRail != null)
+									if (rowBlock.LowRail != null)
 									{
 										// Y = row start + depth − 1, so depth 1 takes the row's
 										// first Y. Example: a row at Y 4 with MaxDepth 3 puts
@@ -393,16 +393,16 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 													new StructureElement
 													{
 														Type = StructureType.Bin,
-														BlockId = block1.Id,
+														BlockId = rowBlock.Id,
 														Level = level.Level,
 														Span = bin.Span,
 														Position = depth,
-														Enabled = bin.Enabled && level.Enabled && block1.Enabled && Enabled,
+														Enabled = bin.Enabled && level.Enabled && rowBlock.Enabled && Enabled,
 														RackId = Id,
 														Aliases = [bin.Alias],
 														Color = bin.Color
 													},
-													span + block1.Offset, row.Position.Y + (depth - 1), lvl)
+													span + rowBlock.Offset, row.Position.Y + (depth - 1), lvl)
 											);
 										}
 									}
@@ -423,16 +423,16 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 													{
 
 														Type = StructureType.Bin,
-														BlockId = block1.Id,
+														BlockId = rowBlock.Id,
 														Level = level.Level,
 														Span = bin.Span,
 														Position = depth,
-														Enabled = bin.Enabled && level.Enabled && block1.Enabled && Enabled,
+														Enabled = bin.Enabled && level.Enabled && rowBlock.Enabled && Enabled,
 														RackId = Id,
 														Aliases = [bin.Alias],
 														Color = bin.Color
 													},
-													span + block1.Offset, row.Position.Y + row.Size.Y - position, lvl)
+													span + rowBlock.Offset, row.Position.Y + row.Size.Y - position, lvl)
 											);
 
 											depth--;
@@ -694,8 +694,8 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 						// Buffer cells stepping along its orientation, with the lift in the cell
 						// after the last buffer. Example: X 5, Y 1, Buffer 2, orientation N gives
 						// buffers at Y 1 and 2 and the lift at Y 3.
-						int x_ = lift.X;
-						int y_ = lift.Y;
+						int liftX = lift.X;
+						int liftY = lift.Y;
 						if (lift.Side == LiftSide.Rail)
 						{
 							mapElements.Add(
@@ -714,7 +714,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 										RoleType = (int)lift.Type,
 										Color = lift.Color
 									},
-									x_, y_, level.Level)
+									liftX, liftY, level.Level)
 							);
 							continue;
 						}
@@ -741,9 +741,9 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 										Color = lift.Buffers?.FirstOrDefault(bfr => bfr.Level == level.Level)?.Color
 												?? lift.Color
 									},
-									x_, y_, level.Level)
+									liftX, liftY, level.Level)
 							);
-							IncrementSpacialCoordinates(ref x_, ref y_, lift.Orientation);
+							IncrementSpacialCoordinates(ref liftX, ref liftY, lift.Orientation);
 						}
 
 						// The description lists the lift's nodes, each as type, area id and node
@@ -764,7 +764,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 									RoleType = (int)lift.Type,
 									Color = lift.Color
 								},
-								x_, y_, level.Level)
+								liftX, liftY, level.Level)
 						);
 					}
 					var binLevels = level.ZikooBins;
