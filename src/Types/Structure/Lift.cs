@@ -23,7 +23,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 		/// </summary>
 		public Lift()
 		{
-			Type = API.Enums.LiftType.In | API.Enums.LiftType.Out;
+			Type = LiftType.In | LiftType.Out;
 			Side = LiftSide.B;
 		}
 
