@@ -14,7 +14,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
     [DataContract]
     [XmlType(Namespace = "https://schema.vendor.example/TPAMSettings.xsd")]
     [XmlRoot(ElementName = "Depth", Namespace = "https://schema.vendor.example/TPAMSettings.xsd", IsNullable = false)]
-    [DebuggerDisplay("ContainerType: {ContainerType}; ContainerType: {Depth};")]
+    [DebuggerDisplay("ContainerType: {ContainerType}; Depth: {Depth};")]
     public partial class BinDepth : ICloneable<BinDepth>, System.ICloneable
     {
         public BinDepth()
