@@ -853,9 +853,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 			var maxY = listToInvert.Max(x => x.Y);
 			foreach (var point in listToInvert)
 			{
-				var y = point.Y;
-				var newY = minY + (maxY - y);
-				point.Y = newY;
+				point.Y = minY + (maxY - point.Y);
 			}
 			return listToInvert;
 		}
@@ -1061,8 +1059,8 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 					var levels = block.Levels ?? [];
 					foreach (Lvl level in levels)
 					{
-						var spans = level.Bins ?? [];
-						foreach (var span in spans)
+						var bins = level.Bins ?? [];
+						foreach (var bin in bins)
 						{
 							// Bin addresses also carry the rack id as MHA. A block on sides of two
 							// rails yields each of its bins once per rail, with a different
@@ -1074,7 +1072,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 								RailId = rail.Id,
 								BlockId = block.Id,
 								Level = level.Level,
-								Span = span.Span
+								Span = bin.Span
 							};
 						}
 					}
@@ -1086,8 +1084,8 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 					var levels = block.Levels ?? [];
 					foreach (Lvl level in levels)
 					{
-						var spans = level.Bins ?? [];
-						foreach (var span in spans)
+						var bins = level.Bins ?? [];
+						foreach (var bin in bins)
 						{
 							yield return new Address
 							{
@@ -1096,7 +1094,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 								RailId = rail.Id,
 								BlockId = block.Id,
 								Level = level.Level,
-								Span = span.Span
+								Span = bin.Span
 							};
 						}
 					}
