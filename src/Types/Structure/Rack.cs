@@ -652,10 +652,10 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 			foreach (var rail in Rails.OfType<ZikooRail>())
 			{
 				var railLevels = rail.ZikooLevels;
-				foreach (Variants.Zikoo.ZikooLvl level in railLevels ?? Enumerable.Empty<Variants.Zikoo.ZikooLvl>())
+				foreach (ZikooLvl level in railLevels ?? Enumerable.Empty<ZikooLvl>())
 				{
 					var railParts = level.RailParts;
-					foreach (Variants.Zikoo.RailPart part in railParts ?? Enumerable.Empty<Variants.Zikoo.RailPart>())
+					foreach (RailPart part in railParts ?? Enumerable.Empty<RailPart>())
 					{
 						// A part of Length n gives n rail cells. Example: X 2, Y 0, Length 3 with
 						// orientation W gives X 2, 3 and 4; orientation N would give Y 0, 1 and 2.
@@ -688,7 +688,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 					}
 
 					var zikooLifts = rail.ZikooLifts;
-					foreach (Variants.Zikoo.ZikooLift lift in zikooLifts ?? Enumerable.Empty<ZikooLift>())
+					foreach (ZikooLift lift in zikooLifts ?? Enumerable.Empty<ZikooLift>())
 					{
 						// A rail-side lift is one cell at its own X,Y. Any other lift places
 						// Buffer cells stepping along its orientation, with the lift in the cell
@@ -768,7 +768,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
 						);
 					}
 					var binLevels = level.ZikooBins;
-					foreach (Variants.Zikoo.ZikooBin bin in binLevels ?? Enumerable.Empty<ZikooBin>())
+					foreach (ZikooBin bin in binLevels ?? Enumerable.Empty<ZikooBin>())
 					{
 						int x = bin.X;
 						int y = bin.Y;
