@@ -31,7 +31,7 @@ namespace SymeRo.AutoMAG.API.Types.Structure
         public virtual string Alias { get; set; }
         /// <summary>
         /// Computed, so no serializer writes it. Depths 600 and 800 with DefaultDepth 1200 give
-        /// 1200, and null Depths gives DefaultDepth. A non-null but empty Depths makes Max throw.
+        /// 1200, and null or empty Depths gives DefaultDepth.
         /// </summary>
         [JsonIgnore]
         [XmlIgnore]
